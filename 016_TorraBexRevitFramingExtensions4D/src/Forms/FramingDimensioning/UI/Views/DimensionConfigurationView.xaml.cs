@@ -1,0 +1,16 @@
+using TorraBex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewModels;
+using System.Windows.Controls;
+
+namespace TorraBex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views
+{
+    public partial class DimensionConfigurationView : UserControl
+    {
+        /// <summary>
+        /// The code-behind only loads the XAML layout and holds no logic.
+        /// </summary>
+        public DimensionConfigurationView() 
+        {
+            InitializeComponent();
+        }
+    }
+}
