@@ -8,6 +8,22 @@ using TorraBex.Wpf.Extensions;
 
 namespace TorraBex.Common.ValueProviders.Interfaces
 {
+    /// <summary>
+    /// Provides a value that needs no input.
+    /// </summary>
+    public interface IValueProvider<TValue>
+    {
+        TValue Provide();
+    }
+
+    /// <summary>
+    /// Derives a value from one input item.
+    /// </summary>
+    public interface IValueProvider<T, TValue>
+    {
+        TValue Provide(T item);
+    }
+
 	/// <summary>
 	/// Derives a value from two input items.
 	/// </summary>

@@ -1,0 +1,8 @@
+namespace TorraBex.Common.Model
+{
+    public enum UserProficiencyLevel
+    {
+        Basic,
+        Advanced,
+    }
+}

@@ -1,0 +1,109 @@
+// Stand-in for the Revit API (Autodesk.Revit.UI, .UI.Selection, .ApplicationServices, .Attributes): Revit, the
+// host program, can't be had here. The host example creates the application with an empty document.
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        public string VersionName { get; set; } = "Autodesk Revit 2024";
+        public string VersionNumber { get; set; } = "2024";
+        public string Username { get; set; } = System.Environment.UserName;
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    public partial class UIApplication
+    {
+        public UIApplication(ApplicationServices.Application application)
+        {
+            Application = application;
+        }
+
+        public ApplicationServices.Application Application { get; }
+        public UIDocument ActiveUIDocument { get; set; }
+    }
+
+    public partial class UIDocument
+    {
+        public UIDocument(Document document)
+        {
+            Document = document;
+            Selection = new Selection.Selection();
+        }
+
+        public Document Document { get; }
+        public View ActiveView { get; set; }
+        public Selection.Selection Selection { get; }
+    }
+
+    public enum Result
+    {
+        Failed = -1,
+        Succeeded = 0,
+        Cancelled = 1,
+    }
+
+    public partial class ExternalCommandData
+    {
+        public ExternalCommandData(UIApplication application)
+        {
+            Application = application;
+        }
+
+        public UIApplication Application { get; }
+    }
+
+    public interface IExternalCommand
+    {
+        Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements);
+    }
+}
+
+namespace Autodesk.Revit.UI.Selection
+{
+    public interface ISelectionFilter
+    {
+        bool AllowElement(Element elem);
+        bool AllowReference(Reference reference, XYZ position);
+    }
+
+    public partial class Selection
+    {
+        private ICollection<ElementId> _ids = new List<ElementId>();
+
+        public ICollection<ElementId> GetElementIds() => new List<ElementId>(_ids);
+        public void SetElementIds(ICollection<ElementId> ids) => _ids = new List<ElementId>(ids);
+    }
+}
+
+namespace Autodesk.Revit.Attributes
+{
+    public enum TransactionMode
+    {
+        Manual = 1,
+        ReadOnly = 2,
+    }
+
+    [System.AttributeUsage(System.AttributeTargets.Class)]
+    public sealed class TransactionAttribute : System.Attribute
+    {
+        public TransactionAttribute(TransactionMode mode) { Mode = mode; }
+
+        public TransactionMode Mode { get; }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class ElementSet : IEnumerable<Element>
+    {
+        private readonly List<Element> _elements = new List<Element>();
+
+        public void Insert(Element element) => _elements.Add(element);
+        public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}
