@@ -1,0 +1,19 @@
+using TorraBex.Common.Filtering.Model;
+
+namespace TorraBex.CommonControls.Filtering.Implementations.Persistance
+{
+    /// <summary>
+    /// One stored rule: the key of the filter that reads the parameter, the condition, the value,
+    /// and the boolean operation that joins it to the rule before it.
+    /// </summary>
+    public class PersistedFilterWithBooleanOperation
+    {
+        public string FilterKey { get; set; }
+
+        public FilterCondition Condition { get; set; }
+
+        public string Value { get; set; }
+
+        public FilterBooleanOperation BooleanOperation { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace TorraBex.Common.Filtering.Model
+{
+    public enum FilterBooleanOperation
+    {
+        And,
+        Or
+    }
+}

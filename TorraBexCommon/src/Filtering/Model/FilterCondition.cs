@@ -1,0 +1,19 @@
+namespace TorraBex.Common.Filtering.Model
+{
+    /// <summary>
+    /// How a parameter value is compared with the value of a rule.
+    /// </summary>
+    public enum FilterCondition
+    {
+        Equals,
+        NotEquals,
+        Contains,
+        NotContains,
+        BeginsWith,
+        EndsWith,
+        Greater,
+        GreaterOrEqual,
+        Less,
+        LessOrEqual
+    }
+}
