@@ -2,7 +2,7 @@ using TorraBex.Revit.FramingExtensions4D.Annotations;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Tallenex.Mui;
+using Ac.Mui;
 
 public class DimensionSideAndJoinBetweenItem : INotifyPropertyChanged
 {

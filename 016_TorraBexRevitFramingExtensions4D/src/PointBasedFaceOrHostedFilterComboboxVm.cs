@@ -3,7 +3,7 @@ using System.Windows;
 using TorraBex.CommonControls.UI;
 using TorraBex.CommonControls.UI.DisplayModel;
 using TorraBex.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
-using Tallenex.Mui;
+using Ac.Mui;
 using TorraBex.Common.Model;
 using TorraBex.Revit.FramingExtensions4D;
 using TorraBex.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig;

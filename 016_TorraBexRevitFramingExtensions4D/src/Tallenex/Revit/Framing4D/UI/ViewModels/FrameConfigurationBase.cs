@@ -9,7 +9,7 @@ using System.Windows;
 using System.Xml.Serialization;
 using TorraBex.Revit.FramingExtensions4D;
 using Config = TorraBex.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
-using Tallenex.Mui;
+using Ac.Mui;
 
 namespace Tallenex.Revit.Framing4D.UI.ViewModels
 {
