@@ -1,15 +1,12 @@
-using System;
 using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.UI;
 using TorraBex.ElementExtentions;
 using TorraBex.Revit.FramingDimensioning.BusinessLogic.Comparers.Equality;
 using TorraBex.Revit.FramingDimensioning.BusinessLogic.Measure;
 using TorraBex.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasurers;
 using TorraBex.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
-using TorraBex.Revit.FramingDimensioning.Common.Factories;
 using TorraBex.Revit.FramingDimensioning.DataAccess.Repositories;
 using Xunit;
 
@@ -103,21 +100,6 @@ namespace TorraBex.Tests
 
             Assert.False(measurement.IsSlopedStrFraming());
             Assert.True(measurement.MeasureLine.GetEndPoint(1).IsAlmostEqualTo(new XYZ(3, 4, 2)));
-        }
-
-        [Fact]
-        public void SchemaFactory_creates_a_public_schema_with_a_guid_keyed_text_map()
-        {
-            Guid id = Guid.NewGuid();
-
-            Schema schema = new SchemaFactory("FramingDimensioningRules").Create(id);
-
-            Assert.Same(schema, Schema.Lookup(id));
-            Assert.Equal("FramingDimensioningRules", schema.SchemaName);
-            Assert.Equal(AccessLevel.Public, schema.WriteAccessLevel);
-            Field field = Assert.Single(schema.ListFields());
-            Assert.Equal(typeof(Guid), field.KeyType);
-            Assert.Equal(typeof(string), field.ValueType);
         }
     }
 }

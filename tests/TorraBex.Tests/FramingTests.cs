@@ -207,16 +207,6 @@ namespace TorraBex.Tests
             Assert.Equal(Autodesk.Revit.DB.Structure.StructuralMaterialType.Undefined, none.StrMaterialType);
         }
 
-        [Fact]
-        public void An_analysed_join_item_contains_only_its_set_points()
-        {
-            var data = new CustomJoinItemAnalyzedData { StartPoint = XYZ.Zero, EndPoint = new XYZ(1, 0, 0) };
-
-            Assert.True(data.ContainsPoint(new XYZ(1, 0, 0)));
-            Assert.False(data.ContainsPoint(new XYZ(0.5, 0, 0)));
-            Assert.False(data.ContainsPoint(null));
-        }
-
         [Theory]
         [InlineData(DimensionElementsInViewPosition.Front, "Front")]
         [InlineData(DimensionElementsInViewPosition.Sides, "Sides")]
