@@ -173,10 +173,7 @@ namespace TorraBex.CncWood.UI.Configuration.MainExportConfiguration.Controllers
                                 // try to copy DataFolder for selected Configurtion if data folder exists
                                 try
                                 {
-                                    // newConfig was read back by configurationName, so this source
-                                    // path and the target path below normally resolve to the same
-                                    // folder.
-                                    var pathToDataFolder = Path.Combine(PathToConfigs, newConfig.ConfigurationName.Replace(" ", ""));
+                                    var pathToDataFolder = Path.Combine(PathToConfigs, cfgSelected.ConfigurationName.Replace(" ", ""));
                                     var pathToNewDataFolder = Path.Combine(PathToConfigs, configurationName.Replace(" ", ""));
                                     InputOutputUtilities.CopyDirectoryAndSubDirectories(pathToDataFolder, pathToNewDataFolder, recursive: true, fileFilter: "*.*");
                                 }

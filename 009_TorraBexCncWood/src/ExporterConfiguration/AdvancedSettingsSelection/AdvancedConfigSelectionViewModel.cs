@@ -1,0 +1,18 @@
+using TorraBex.ElementExtentions;
+using TorraBex.Wpf.Extensions.Base;
+
+namespace TorraBex.CncWood.ExporterConfiguration.AdvancedSettingsSelection
+{
+    /// <summary>The advanced settings of a configuration, as the window shows them.</summary>
+    public class AdvancedConfigSelectionViewModel : BindableBase
+    {
+        public AdvancedConfigSelectionViewModel(DocumentContainer docH, ExportConfiguration config)
+        {
+            DocH = docH;
+            Config = config;
+        }
+
+        public DocumentContainer DocH { get; }
+        public ExportConfiguration Config { get; }
+    }
+}
