@@ -1,0 +1,8 @@
+namespace TorraBex.CncWood.Service.Config
+{
+    public enum ExportUnits
+    {
+        Millimeters,
+        Inches,
+    }
+}
