@@ -140,6 +140,7 @@ namespace TorraBex.Tests
             FrameAnalyzerConfiguration config = Config(ExportUnits.Millimeters);
             config.ExportFolder = Path.Combine(_folder, "missing");
             bool closed = false;
+            string caption = null;
             var closer = new Thread(() =>
             {
                 for (int i = 0; i < 200 && !closed; i++)
@@ -147,7 +148,11 @@ namespace TorraBex.Tests
                     Thread.Sleep(50);
                     foreach (Form form in Application_OpenForms())
                     {
-                        form.BeginInvoke((Action)form.Close);
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            caption = form.Text;
+                            form.Close();
+                        }));
                         closed = true;
                     }
                 }
@@ -156,6 +161,7 @@ namespace TorraBex.Tests
 
             Assert.False(Export(CreateFramedWall(), config));
             Assert.True(closed);
+            Assert.Equal("Export to CNC", caption);
             Assert.False(Directory.Exists(config.ExportFolder));
         }
 
