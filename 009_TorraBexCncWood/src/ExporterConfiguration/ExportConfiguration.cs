@@ -4,6 +4,7 @@ using TorraBex.CncWood.ExporterConfiguration.AdvancedSettingsSelection;
 using TorraBex.CncWood.ExporterConfiguration.ElementMarking;
 using TorraBex.CncWood.ExporterConfiguration.FileNamings;
 using TorraBex.CncWood.ExporterConfiguration.OrderFramesBy;
+using TorraBex.CncWood.Service.Config;
 using TorraBex.ElementExtentions;
 using TorraBex.ElementExtentions.StorageClasses.CNC.DataClasses;
 using TorraBex.Utilities.FileUtils;
@@ -28,6 +29,13 @@ namespace TorraBex.CncWood.ExporterConfiguration
         public FileNamingConfigByParams FileNamingConfigByParams { get; set; } = new FileNamingConfigByParams();
         public FramesOrderBy FramesOrderingSetup { get; set; } = new FramesOrderBy();
         public FramesOrderBy MembersOrderingSetup { get; set; } = new FramesOrderBy();
+        public ExportUnits Units { get; set; } = ExportUnits.Millimeters;
+
+        /// <summary>The decimals the exported lengths are rounded to.</summary>
+        public int RoundingPrecision { get; set; } = 2;
+
+        /// <summary>The folder the files are written to.</summary>
+        public string ExportFolder { get; set; } = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
 
         [XmlIgnore]
         public DocumentContainer DocH { get; set; }
