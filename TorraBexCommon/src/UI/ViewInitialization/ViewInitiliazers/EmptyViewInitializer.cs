@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace TorraBex.Common.UI.ViewInitialization.ViewInitiliazers
+{
+    /// <summary>Leaves the window as it is.</summary>
+    public class EmptyViewInitializer : IViewInitializer
+    {
+        public void InitializeView(Window view)
+        {
+        }
+    }
+}
