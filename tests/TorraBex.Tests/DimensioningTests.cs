@@ -8,6 +8,7 @@ using TorraBex.Revit.FramingDimensioning.BusinessLogic.Measure;
 using TorraBex.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasurers;
 using TorraBex.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
 using TorraBex.Revit.FramingDimensioning.DataAccess.Repositories;
+using TorraBex.Revit.FramingExtensions4D.Commands;
 using Xunit;
 
 namespace TorraBex.Tests
@@ -51,6 +52,18 @@ namespace TorraBex.Tests
             Assert.Equal(10, dimension.Value.Value, 9);
             Assert.True(dimension.Curve.GetEndPoint(0).IsAlmostEqualTo(new XYZ(0, 2, 0)));
             Assert.True(dimension.Curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(10, 2, 0)));
+        }
+
+        [Fact]
+        public void The_dimensioning_command_dimensions_each_element_of_the_active_view_along_its_location_line()
+        {
+            Beam(new XYZ(0, 0, 0), new XYZ(6, 0, 0));
+            Beam(new XYZ(0, 5, 0), new XYZ(0, 9, 0));
+
+            var dimensions = FramingDimensioningCommand.Dimension(_docH, new ElementMeasureRule());
+
+            Assert.Equal(new[] { 6.0, 4.0 }, dimensions.Select(d => System.Math.Round(d.Value.Value, 9)));
+            Assert.All(dimensions, d => Assert.Same(_activeView, d.View));
         }
 
         [Fact]

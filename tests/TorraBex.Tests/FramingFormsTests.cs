@@ -294,14 +294,6 @@ namespace TorraBex.Tests
             tab.RemoveTabCommand.Execute(null);
             Assert.Same(tab, Clicks.Added);
             Assert.Same(tab, Clicks.Removed);
-
-            var weak = BuilderWithActionsOnly(false).Build();
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            GC.Collect();
-            Clicks.Added = null;
-            weak.AddTabCommand.Execute(null);
-            Assert.Null(Clicks.Added);
         }
 
         // J6

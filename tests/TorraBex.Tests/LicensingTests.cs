@@ -16,7 +16,7 @@ namespace TorraBex.Tests
         /// Runs the action while a background thread waits for a message box and closes it; returns the box's
         /// caption and text (Mono's message box keeps its text in msgbox_text), or null when none was shown.
         /// </summary>
-        private static string CloseMessageBoxShownBy(Action action)
+        internal static string CloseMessageBoxShownBy(Action action)
         {
             string shown = null;
             bool done = false;

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida;
@@ -17,6 +16,7 @@ using TorraBex.GeometryAnalyzer.Enums;
 using TorraBex.GeometryAnalyzer.GeometryParsers.CutParsing.Cuts;
 using TorraBex.GeometryAnalyzer.Models;
 using TorraBex.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig;
+using TorraBex.Revit.FramingExtensions4D.Commands;
 using Xunit;
 using Application = Autodesk.Revit.ApplicationServices.Application;
 
@@ -135,46 +135,35 @@ namespace TorraBex.Tests
         }
 
         [Fact]
+        public void The_export_command_writes_the_frames_of_the_document_with_the_default_configuration()
+        {
+            string previousUserFolder = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_folder, "user"));
+            try
+            {
+                new ExportConfiguration { ConfigurationName = ExportConfigRepository.DefaultConfigurationName, Units = ExportUnits.Inches, ExportFolder = _folder }.Persist("");
+
+                Assert.True(CncExportCommand.Export(CreateFramedWall()));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previousUserFolder);
+            }
+
+            string[] lines = File.ReadAllLines(Path.Combine(_folder, "W1.txt"));
+            Assert.Contains("UNT,INCH", lines);
+            Assert.Equal(5, lines.Count(l => l.StartsWith("     MEM,")));
+        }
+
+        [Fact]
         public void A_missing_export_folder_writes_nothing_and_warns()
         {
             FrameAnalyzerConfiguration config = Config(ExportUnits.Millimeters);
             config.ExportConfig.ExportFolder = Path.Combine(_folder, "missing");
-            bool closed = false;
-            string caption = null;
-            var closer = new Thread(() =>
-            {
-                for (int i = 0; i < 200 && !closed; i++)
-                {
-                    Thread.Sleep(50);
-                    foreach (Form form in Application_OpenForms())
-                    {
-                        form.BeginInvoke((Action)(() =>
-                        {
-                            caption = form.Text;
-                            form.Close();
-                        }));
-                        closed = true;
-                    }
-                }
-            }) { IsBackground = true };
-            closer.Start();
+            string shown = LicensingTests.CloseMessageBoxShownBy(() => Assert.False(Export(CreateFramedWall(), config)));
 
-            Assert.False(Export(CreateFramedWall(), config));
-            Assert.True(closed);
-            Assert.Equal("Export to CNC", caption);
+            Assert.StartsWith("Export to CNC: ", shown);
             Assert.False(Directory.Exists(config.ExportConfig.ExportFolder));
-        }
-
-        private static List<Form> Application_OpenForms()
-        {
-            try
-            {
-                return System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList();
-            }
-            catch (InvalidOperationException)
-            {
-                return new List<Form>();
-            }
         }
     }
 }

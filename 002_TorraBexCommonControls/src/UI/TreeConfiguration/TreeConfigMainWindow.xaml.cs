@@ -25,6 +25,11 @@ namespace TorraBex.CommonControls.UI.TreeConfiguration
             DataContext = configViewModel;
         }
 
+        private void BtOk_OnClick(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
+
         private void TvNodes_OnSelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
             var node = e.NewValue as TreeViewNodeProvider;
