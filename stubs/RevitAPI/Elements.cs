@@ -15,7 +15,6 @@ namespace Autodesk.Revit.DB
         public ElementId(BuiltInCategory category) : this((long)category) { }
 
         public long Value { get; }
-        public int IntegerValue => (int)Value;
 
         public bool Equals(ElementId other) => other is object && other.Value == Value;
         public override bool Equals(object obj) => Equals(obj as ElementId);
@@ -31,8 +30,6 @@ namespace Autodesk.Revit.DB
     {
         INVALID = -1,
         OST_Walls = -2000011,
-        OST_Floors = -2000032,
-        OST_Roofs = -2000035,
         OST_GenericModel = -2000151,
         OST_StructuralFraming = -2001320,
         OST_StructuralColumns = -2001330,
@@ -91,7 +88,6 @@ namespace Autodesk.Revit.DB
         public string AsString() => _value as string;
         public int AsInteger() => _value is int i ? i : 0;
         public double AsDouble() => _value is double d ? d : 0;
-        public ElementId AsElementId() => _value as ElementId ?? ElementId.InvalidElementId;
         public string AsValueString() => _value?.ToString();
 
         public bool Set(string value) => SetValue(StorageType.String, value);
@@ -143,7 +139,6 @@ namespace Autodesk.Revit.DB
         public Category Category { get; set; }
         public Location Location { get; set; }
         public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
-        public bool IsValidObject => true;
         public IList<Parameter> Parameters => _parameters;
 
         /// <summary>The axis-aligned box of the element in model coordinates; set by who creates the element.</summary>
@@ -154,8 +149,6 @@ namespace Autodesk.Revit.DB
         public ElementId GetTypeId() => TypeId;
 
         public Parameter LookupParameter(string name) => _parameters.FirstOrDefault(p => p.Definition.Name == name);
-
-        public Parameter get_Parameter(Guid guid) => _parameters.FirstOrDefault(p => p.GUID == guid);
 
         /// <summary>Adds a parameter to the element (a stand-in helper for the code that creates elements).</summary>
         public Parameter AddParameter(string name, StorageType storageType, object value = null, bool isReadOnly = false)
@@ -257,8 +250,6 @@ namespace Autodesk.Revit.DB
         }
 
         public string Title { get; set; } = "Project1";
-        public string PathName { get; set; } = string.Empty;
-        public bool IsFamilyDocument { get; set; }
         public Creation.Document Create { get; }
         public ProjectInfo ProjectInformation { get; set; }
 
@@ -307,12 +298,6 @@ namespace Autodesk.Revit.DB
             return this;
         }
 
-        public FilteredElementCollector WhereElementIsElementType()
-        {
-            _elements = _elements.Where(e => e is ElementType);
-            return this;
-        }
-
         public FilteredElementCollector WhereElementIsNotElementType()
         {
             _elements = _elements.Where(e => !(e is ElementType));
@@ -320,8 +305,6 @@ namespace Autodesk.Revit.DB
         }
 
         public IList<Element> ToElements() => _elements.ToList();
-        public ICollection<ElementId> ToElementIds() => _elements.Select(e => e.Id).ToList();
-        public Element FirstElement() => _elements.FirstOrDefault();
         public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -348,8 +331,6 @@ namespace Autodesk.Revit.DB
         private readonly List<Reference> _references = new List<Reference>();
 
         public int Size => _references.Count;
-        public bool IsEmpty => _references.Count == 0;
-        public Reference get_Item(int index) => _references[index];
         public void Append(Reference reference) => _references.Add(reference);
         public void Clear() => _references.Clear();
         public IEnumerator<Reference> GetEnumerator() => _references.GetEnumerator();
@@ -361,10 +342,7 @@ namespace Autodesk.Revit.DB
         public View(Document document) : base(document) { }
 
         public XYZ ViewDirection { get; set; } = XYZ.BasisZ;
-        public XYZ RightDirection { get; set; } = XYZ.BasisX;
-        public XYZ UpDirection { get; set; } = XYZ.BasisY;
         public XYZ Origin { get; set; } = XYZ.Zero;
-        public bool IsTemplate { get; set; }
     }
 
     public partial class DimensionType : ElementType
@@ -392,7 +370,6 @@ namespace Autodesk.Revit.DB
 
         public TransactionStatus Start() => TransactionStatus.Started;
         public TransactionStatus Commit() => TransactionStatus.Committed;
-        public TransactionStatus RollBack() => TransactionStatus.RolledBack;
         public void Dispose() { }
     }
 

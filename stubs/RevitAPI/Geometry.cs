@@ -25,8 +25,6 @@ namespace Autodesk.Revit.DB
         public double Y { get; }
         public double Z { get; }
 
-        public double this[int index] => index == 0 ? X : index == 1 ? Y : Z;
-
         public static XYZ operator +(XYZ a, XYZ b) => new XYZ(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static XYZ operator -(XYZ a, XYZ b) => new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static XYZ operator -(XYZ a) => new XYZ(-a.X, -a.Y, -a.Z);
@@ -35,9 +33,6 @@ namespace Autodesk.Revit.DB
         public static XYZ operator /(XYZ a, double d) => new XYZ(a.X / d, a.Y / d, a.Z / d);
 
         public XYZ Add(XYZ other) => this + other;
-        public XYZ Subtract(XYZ other) => this - other;
-        public XYZ Multiply(double d) => this * d;
-        public XYZ Divide(double d) => this / d;
         public XYZ Negate() => -this;
         public double GetLength() => Math.Sqrt(X * X + Y * Y + Z * Z);
         public double DistanceTo(XYZ other) => (this - other).GetLength();
@@ -52,7 +47,6 @@ namespace Autodesk.Revit.DB
         }
 
         public bool IsZeroLength() => GetLength() < 1e-9;
-        public bool IsUnitLength() => Math.Abs(GetLength() - 1) < 1e-9;
         public bool IsAlmostEqualTo(XYZ other) => IsAlmostEqualTo(other, 1e-9);
         public bool IsAlmostEqualTo(XYZ other, double tolerance) => DistanceTo(other) <= tolerance;
 
@@ -138,18 +132,12 @@ namespace Autodesk.Revit.DB
         {
             Normal = normal.Normalize();
             Origin = origin;
-            XVec = Math.Abs(Normal.Z) > 0.9 ? XYZ.BasisX : XYZ.BasisZ.CrossProduct(Normal).Normalize();
-            YVec = Normal.CrossProduct(XVec);
         }
 
         public XYZ Normal { get; }
         public XYZ Origin { get; }
-        public XYZ XVec { get; }
-        public XYZ YVec { get; }
 
         public static Plane CreateByNormalAndOrigin(XYZ normal, XYZ origin) => new Plane(normal, origin);
-
-        public static Plane CreateByThreePoints(XYZ a, XYZ b, XYZ c) => new Plane((b - a).CrossProduct(c - a), a);
 
         /// <summary>Signed distance of the point from the plane along its normal.</summary>
         public double SignedDistanceTo(XYZ point) => (point - Origin).DotProduct(Normal);
@@ -163,11 +151,6 @@ namespace Autodesk.Revit.DB
         public XYZ BasisX { get; set; } = XYZ.BasisX;
         public XYZ BasisY { get; set; } = XYZ.BasisY;
         public XYZ BasisZ { get; set; } = XYZ.BasisZ;
-
-        public bool IsIdentity => Origin.IsZeroLength() && BasisX.IsAlmostEqualTo(XYZ.BasisX)
-            && BasisY.IsAlmostEqualTo(XYZ.BasisY) && BasisZ.IsAlmostEqualTo(XYZ.BasisZ);
-
-        public static Transform CreateTranslation(XYZ vector) => new Transform { Origin = vector };
 
         public XYZ OfVector(XYZ v) => BasisX * v.X + BasisY * v.Y + BasisZ * v.Z;
         public XYZ OfPoint(XYZ p) => Origin + OfVector(p);

@@ -9,7 +9,6 @@ namespace Autodesk.Revit.ApplicationServices
     {
         public string VersionName { get; set; } = "Autodesk Revit 2024";
         public string VersionNumber { get; set; } = "2024";
-        public string Username { get; set; } = System.Environment.UserName;
     }
 }
 
@@ -31,12 +30,10 @@ namespace Autodesk.Revit.UI
         public UIDocument(Document document)
         {
             Document = document;
-            Selection = new Selection.Selection();
         }
 
         public Document Document { get; }
         public View ActiveView { get; set; }
-        public Selection.Selection Selection { get; }
     }
 
     public enum Result
@@ -68,14 +65,6 @@ namespace Autodesk.Revit.UI.Selection
     {
         bool AllowElement(Element elem);
         bool AllowReference(Reference reference, XYZ position);
-    }
-
-    public partial class Selection
-    {
-        private ICollection<ElementId> _ids = new List<ElementId>();
-
-        public ICollection<ElementId> GetElementIds() => new List<ElementId>(_ids);
-        public void SetElementIds(ICollection<ElementId> ids) => _ids = new List<ElementId>(ids);
     }
 }
 
