@@ -258,15 +258,15 @@ namespace TorraBex.Tests
         }
 
         // The target is made on another thread, so nothing but the actions refers to it.
-        private static AddRemoveConfigurationTabBuilder BuilderWithActionsOnly(bool keepTargetAlive)
+        private static AddRemoveConfigurationTabBuilder BuilderWithActionsOnly()
         {
             AddRemoveConfigurationTabBuilder builder = null;
             var thread = new Thread(() =>
             {
                 var clicks = new Clicks();
                 builder = AddRemoveConfigurationTabBuilder.InitNew()
-                    .SetAddTabAction(new WeakAction<TreeViewTabProviderWithAddRemove>(clicks.Add, keepTargetAlive))
-                    .SetRemoveTabAction(new WeakAction<TreeViewTabProviderWithAddRemove>(clicks.Remove, keepTargetAlive));
+                    .SetAddTabAction(new WeakAction<TreeViewTabProviderWithAddRemove>(clicks.Add, true))
+                    .SetRemoveTabAction(new WeakAction<TreeViewTabProviderWithAddRemove>(clicks.Remove, true));
             });
             thread.Start();
             thread.Join();
@@ -277,7 +277,7 @@ namespace TorraBex.Tests
         public void AddRemoveConfigurationTabBuilder_tab_hands_itself_to_the_kept_actions()
         {
             var data = new object();
-            var builder = BuilderWithActionsOnly(true).SetTagName("TrimTab").SetDisplayName("Trim").SetDataContext(data);
+            var builder = BuilderWithActionsOnly().SetTagName("TrimTab").SetDisplayName("Trim").SetDataContext(data);
             GC.Collect();
             GC.WaitForPendingFinalizers();
             GC.Collect();

@@ -13,7 +13,6 @@ namespace TorraBex.Revit.FramingExtensions4D.Classes.DataClasses
     /// <summary>Wall-level information of a frame.</summary>
     public class CommonWallFrameInfo
     {
-        public string HostUid { get; set; }
     }
 
     /// <summary>A group of braces, in segments.</summary>
