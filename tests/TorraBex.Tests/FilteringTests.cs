@@ -1,9 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
+using TorraBex.BimCore.Filtering.ParameterFilters;
 using TorraBex.Common.Filtering.Implementations;
 using TorraBex.Common.Filtering.Interfaces;
-using TorraBex.Common.Filtering.Model;
 using TorraBex.CommonControls.Filtering.Implementations.Persistance;
 using TorraBex.CommonControls.Filtering.Implementations.RecursiveFilter.Model;
 using Xunit;
@@ -12,117 +11,56 @@ namespace TorraBex.Tests
 {
     public class FilteringTests
     {
-        private sealed class Part
+        private sealed class FilterBy : IFilterBy<object, string, object>
         {
-            public Part(string name, double width)
-            {
-                Name = name;
-                Width = width;
-            }
-
-            public string Name { get; }
-            public double Width { get; }
-        }
-
-        private sealed class FilterBy : IFilterBy<Part, string, object>
-        {
-            private readonly Func<Part, object> _read;
-
-            public FilterBy(string key, Func<Part, object> read)
+            public FilterBy(string key)
             {
                 Key = key;
-                _read = read;
             }
 
             public string Key { get; }
-            public string Parameter => Key;
-            public object GetValue(Part element) => _read(element);
         }
 
-        private static readonly List<IFilterBy<Part, string, object>> Available = new List<IFilterBy<Part, string, object>>
+        private static readonly List<IFilterBy<object, string, object>> Available = new List<IFilterBy<object, string, object>>
         {
-            new FilterBy("Name", p => p.Name),
-            new FilterBy("Width", p => p.Width),
+            new FilterBy("Name"), new FilterBy("Width"),
         };
 
-        private static readonly Part[] Parts =
-        {
-            new Part("Stud A", 3), new Part("Plate", 3), new Part("Stud B", 1), new Part("Header", 5), new Part("Header", 1)
-        };
+        private static PersistedFilterWithBooleanOperation Rule(string key) => new PersistedFilterWithBooleanOperation { FilterKey = key };
 
-        private static PersistedFilterWithBooleanOperation Rule(string key, FilterCondition condition, string value) =>
-            new PersistedFilterWithBooleanOperation { FilterKey = key, Condition = condition, Value = value };
-
-        // Width >= 2 at the top, and a sub-group "name begins with Stud OR name is plate".
-        private static RecursiveFilterSetModel TwoLevels(FilterBooleanOperation top, string subValue = "Stud") =>
+        // A top group with a width rule, a rule that no available filter reads, and a sub-group of two name rules.
+        private static RecursiveFilterSetModel TwoLevels() =>
             new RecursiveFilterSetModel
             {
-                BooleanOperation = top,
-                Filters = { Rule("Width", FilterCondition.GreaterOrEqual, "2") },
-                RecursiveSets = new List<RecursiveFilterSetModel>
-                {
-                    new RecursiveFilterSetModel
-                    {
-                        BooleanOperation = FilterBooleanOperation.Or,
-                        Filters = { Rule("Name", FilterCondition.BeginsWith, subValue), Rule("Name", FilterCondition.Equals, "PLATE") }
-                    }
-                }
+                Filters = { Rule("Width"), Rule("Material") },
+                RecursiveSets = new List<RecursiveFilterSetModel> { new RecursiveFilterSetModel { Filters = { Rule("Name"), Rule("Name") } } }
             };
 
-        private static string Accepted(IFilter<Part> filter) =>
-            string.Join(",", Enumerable.Range(0, Parts.Length).Where(i => filter.Match(Parts[i])));
-
-        [Theory]
-        [InlineData(FilterBooleanOperation.And, "0,1")]
-        [InlineData(FilterBooleanOperation.Or, "0,1,2,3")]
-        public void A_two_level_rule_set_becomes_a_filter_combining_each_level_by_its_operation(FilterBooleanOperation top, string accepted)
-        {
-            IFilter<Part> filter = RecursiveFilteringRulesConverterToFilter<Part, string>.ConstructRecursiveFilter(TwoLevels(top), Available);
-
-            Assert.Equal(accepted, Accepted(filter));
-        }
+        private static ICompositionFilter<object> Construct(RecursiveFilterSetModel model) =>
+            Assert.IsAssignableFrom<ICompositionFilter<object>>(RecursiveFilteringRulesConverterToFilter<object, string>.ConstructRecursiveFilter(model, Available));
 
         [Fact]
-        public void A_failing_conversion_in_a_sub_group_yields_an_empty_filter_there_and_the_rest_still_filters()
+        public void A_two_level_rule_set_becomes_a_tree_of_its_known_rules_and_sub_groups()
         {
-            RecursiveFilterSetModel model = TwoLevels(FilterBooleanOperation.And);
-            model.RecursiveSets[0].Filters.Add(Rule("Width", FilterCondition.Less, "narrow"));
-
-            var filter = Assert.IsAssignableFrom<ICompositionFilter<Part>>(
-                RecursiveFilteringRulesConverterToFilter<Part, string>.ConstructRecursiveFilter(model, Available));
-
-            Assert.IsType<EmptyFilter<Part>>(filter.Filters.Last());
-            Assert.Equal("0,1,3", Accepted(filter));
-        }
-
-        [Fact]
-        public void A_rule_no_available_filter_fits_is_left_out_of_its_group()
-        {
-            RecursiveFilterSetModel model = TwoLevels(FilterBooleanOperation.And);
-            model.Filters.Add(Rule("Material", FilterCondition.Equals, "Oak"));
-
-            var filter = Assert.IsAssignableFrom<ICompositionFilter<Part>>(
-                RecursiveFilteringRulesConverterToFilter<Part, string>.ConstructRecursiveFilter(model, Available));
+            ICompositionFilter<object> filter = Construct(TwoLevels());
 
             Assert.Equal(2, filter.Filters.Count);
-            Assert.Equal("0,1", Accepted(filter));
+            Assert.IsType<ParameterValueFilter<object, string>>(filter.Filters.First());
+            var subGroup = Assert.IsAssignableFrom<ICompositionFilter<object>>(filter.Filters.Last());
+            Assert.All(subGroup.Filters, f => Assert.IsType<ParameterValueFilter<object, string>>(f));
+            Assert.Equal(2, subGroup.Filters.Count);
         }
 
-        [Theory]
-        [InlineData("Width", FilterCondition.Equals, "3.0", "0,1")]
-        [InlineData("Width", FilterCondition.NotEquals, "3", "2,3,4")]
-        [InlineData("Width", FilterCondition.Greater, "3", "3")]
-        [InlineData("Width", FilterCondition.LessOrEqual, "3", "0,1,2,4")]
-        [InlineData("Name", FilterCondition.Greater, "3", "")]
-        [InlineData("Name", FilterCondition.Contains, "ud", "0,2")]
-        [InlineData("Name", FilterCondition.NotContains, "ud", "1,3,4")]
-        [InlineData("Name", FilterCondition.EndsWith, "b", "2")]
-        [InlineData("Name", FilterCondition.NotEquals, "header", "0,1,2")]
-        public void A_stored_rule_compares_numbers_as_numbers_and_text_ignoring_case(string key, FilterCondition condition, string value, string accepted)
+        [Fact]
+        public void A_sub_group_that_fails_to_convert_becomes_an_empty_filter_and_the_rest_stays()
         {
-            IFilter<Part> filter = PersitedFilterWithBooleanOperationManager<Part, string>.ConvertToParameterValueFilter(Available, Rule(key, condition, value));
+            RecursiveFilterSetModel model = TwoLevels();
+            model.RecursiveSets[0].Filters = null;
 
-            Assert.Equal(accepted, Accepted(filter));
+            ICompositionFilter<object> filter = Construct(model);
+
+            Assert.Equal(2, filter.Filters.Count);
+            Assert.IsType<EmptyFilter<object>>(filter.Filters.Last());
         }
     }
 }

@@ -11,7 +11,7 @@ namespace TorraBex.Common.Filtering.Implementations
     {
         ICompositionFilter<TElement> IFactory<ICompositionFilter<TElement>, FilterBooleanOperation>.Construct(FilterBooleanOperation booleanOperation)
         {
-            return new CompositionFilter<TElement>(booleanOperation);
+            return new CompositionFilter<TElement>();
         }
     }
 }

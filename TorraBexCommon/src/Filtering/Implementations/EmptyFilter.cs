@@ -7,9 +7,5 @@ namespace TorraBex.Common.Filtering.Implementations
     /// </summary>
     public class EmptyFilter<TElement> : IFilter<TElement>
     {
-        public bool Match(TElement element)
-        {
-            return true;
-        }
     }
 }

@@ -1,10 +1,9 @@
 namespace TorraBex.Common.Filtering.Interfaces
 {
     /// <summary>
-    /// Tests whether an element passes the filter.
+    /// A node of a filter tree built from stored rules.
     /// </summary>
     public interface IFilter<TElement>
     {
-        bool Match(TElement element);
     }
 }

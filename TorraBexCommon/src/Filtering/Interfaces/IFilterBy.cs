@@ -7,9 +7,5 @@ namespace TorraBex.Common.Filtering.Interfaces
     {
         /// <summary>The key under which a stored rule names this filter.</summary>
         string Key { get; }
-
-        TParameter Parameter { get; }
-
-        TValue GetValue(TElement element);
     }
 }

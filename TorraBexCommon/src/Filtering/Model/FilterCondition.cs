@@ -5,15 +5,5 @@ namespace TorraBex.Common.Filtering.Model
     /// </summary>
     public enum FilterCondition
     {
-        Equals,
-        NotEquals,
-        Contains,
-        NotContains,
-        BeginsWith,
-        EndsWith,
-        Greater,
-        GreaterOrEqual,
-        Less,
-        LessOrEqual
     }
 }

@@ -3,8 +3,7 @@ using TorraBex.Common.Filtering.Model;
 namespace TorraBex.CommonControls.Filtering.Implementations.Persistance
 {
     /// <summary>
-    /// One stored rule: the key of the filter that reads the parameter, the condition, the value,
-    /// and the boolean operation that joins it to the rule before it.
+    /// One stored rule: the key of the filter that reads the parameter, the condition and the value.
     /// </summary>
     public class PersistedFilterWithBooleanOperation
     {
@@ -13,7 +12,5 @@ namespace TorraBex.CommonControls.Filtering.Implementations.Persistance
         public FilterCondition Condition { get; set; }
 
         public string Value { get; set; }
-
-        public FilterBooleanOperation BooleanOperation { get; set; }
     }
 }
