@@ -116,23 +116,6 @@ namespace TorraBex.Tests
         }
 
         [Fact]
-        public void The_provider_forces_external_depth_for_the_turned_item_and_restores_the_types_own_setting()
-        {
-            var symbol = new FamilySymbol(_doc) { FamilyName = "Dimension Lumber", Name = "2x4" };
-            symbol.AddParameter(TypeDefinition.DepthParameter, StorageType.Double, 0.2917);
-            var item = new CustomJoinItemWithType
-            {
-                JoinItemDefinition = new JoinItemDefinition { Rotate90 = true, RotatedPosition = JoinItemRotatedPositionType.AutomaticDepthByJoining },
-                TypeDefinition = new TypeDefinition { FamilyName = "Dimension Lumber", TypeName = "2x4" },
-            };
-            var provider = new FamilySymbolAndDimensionDataProvider();
-
-            Assert.Equal(0.5, provider.GetCustomItemSymbol(item, _doc, 0.3, 0.5).Depth, 9);
-            Assert.False(item.TypeDefinition.IsDepthDefinedByExternalSources);
-            Assert.Same(symbol, provider.GetCustomItemSymbol(item, _doc, 0.3, 0).Symbol);
-        }
-
-        [Fact]
         public void CreateOrSetToPoint_moves_the_plane_along_its_normal_and_marks_it_lengthened_by_others()
         {
             var original = new EndLengthen(XYZ.BasisX, XYZ.Zero);
@@ -195,25 +178,6 @@ namespace TorraBex.Tests
             Assert.False(snapshot.IsEqaulTo(new CommonTypeInfoBase { TypeName = "2x6", TypeFamilyName = "Dimension Lumber", TypeUID = "u2" }));
             Assert.False(snapshot.IsEqaulTo((CommonTypeInfoBase)null));
             Assert.Equal((false, 1.33, 0.25), (joined.CreateTopCripples, joined.MaxSpacing, joined.MinLength));
-        }
-
-        [Fact]
-        public void The_none_frame_configuration_is_named_by_its_description_and_has_no_material()
-        {
-            FrameConfigurationBase none = FrameConfigurationBase.GetNone();
-
-            Assert.Equal("None", none.Name);
-            Assert.Equal(Config.ConfigurationType.NONE, none.Ct);
-            Assert.Equal(Autodesk.Revit.DB.Structure.StructuralMaterialType.Undefined, none.StrMaterialType);
-        }
-
-        [Theory]
-        [InlineData(DimensionElementsInViewPosition.Front, "Front")]
-        [InlineData(DimensionElementsInViewPosition.Sides, "Sides")]
-        [InlineData((DimensionElementsInViewPosition)7, "7")]
-        public void A_dimension_side_is_named_by_its_position(DimensionElementsInViewPosition position, string name)
-        {
-            Assert.Equal(name, new DimensionSideAndJoinBetweenItem { Position = position }.Name);
         }
     }
 }

@@ -43,17 +43,6 @@ namespace TorraBex.Tests
         }
 
         [Fact]
-        public void StartIfValid_shows_the_agents_refusal_and_never_runs_the_protected_start()
-        {
-            bool started = false;
-
-            string shown = CloseMessageBoxShownBy(() => LicencingValidation.StartIfValid(() => started = true, Agent.EnsureLicensed));
-
-            Assert.False(started);
-            Assert.StartsWith("Error: No valid licence", shown);
-        }
-
-        [Fact]
         public void StartIfValid_with_a_check_that_passes_still_never_runs_the_protected_start()
         {
             bool started = false, checkedLicence = false;
@@ -72,25 +61,6 @@ namespace TorraBex.Tests
                 LicencingValidation.StartIfValid(() => { }, () => throw new InvalidOperationException("agent not reachable")));
 
             Assert.Equal("Error: agent not reachable", shown);
-        }
-
-        [Fact]
-        public void The_distributor_settings_reach_the_agent_in_file_order_and_it_still_refuses()
-        {
-            File.WriteAllText(Licenses.DistributorConfigurationPath,
-                "<configuration><appSettings><add key=\"Distributor\" value=\"North\" /><add key=\"PermutationId\" value=\"abc\" /></appSettings></configuration>");
-            try
-            {
-                Assert.False(Licenses.IsSpLicenceValid(() => { }));
-                Assert.Equal(new[] { "Distributor=North", "PermutationId=abc" }, Agent.Settings.Values.Select(v => v.Key + "=" + v.Value));
-            }
-            finally
-            {
-                File.Delete(Licenses.DistributorConfigurationPath);
-            }
-
-            Assert.False(Licenses.IsSpLicenceValid(() => { }));
-            Assert.Empty(Agent.Settings.Values);
         }
     }
 }

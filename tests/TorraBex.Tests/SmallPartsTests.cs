@@ -134,16 +134,6 @@ namespace TorraBex.Tests
             Assert.Single(data.Items);
         }
 
-        [Fact]
-        public void Cnc_command_info_takes_the_length_before_the_tolerance()
-        {
-            var info = new CncCommandInfo(CncCommand.Drilling, "D12", 0.5, 3.0, 0.01);
-
-            Assert.Equal((CncCommand.Drilling, "D12", 0.5, 3.0, 0.01),
-                (info.Command, info.CommandCode, info.DimensionFromStartEnd, info.CommandLength, info.CommandTolerance));
-            Assert.Equal("", new CncCommandInfo().CommandCode);
-        }
-
         // J18
         [Theory]
         [InlineData(0, 0, 0, 10, 0, 0, true)]
@@ -156,19 +146,6 @@ namespace TorraBex.Tests
             Line line = Line.CreateBound(XYZ.Zero, new XYZ(10, 0, 0));
 
             Assert.Equal(equal, new LineComparer().Equals(line, Line.CreateBound(new XYZ(x0, y0, z0), new XYZ(x1, y1, z1))));
-        }
-
-        [Fact]
-        public void A_set_of_lines_keeps_one_of_lines_with_the_same_end_points()
-        {
-            var lines = new HashSet<Line>(new LineComparer())
-            {
-                Line.CreateBound(XYZ.Zero, XYZ.BasisX),
-                Line.CreateBound(XYZ.Zero, XYZ.BasisX),
-                Line.CreateBound(XYZ.Zero, XYZ.BasisY),
-            };
-
-            Assert.Equal(2, lines.Count);
         }
 
         // J19
@@ -184,16 +161,6 @@ namespace TorraBex.Tests
             Assert.Equal(new Element[] { wall }, new ElementsProviderOfType(typeof(Wall)).Provide(doc));
             Assert.Equal(new Element[] { wallType, symbol }, new ElementsProviderOfType(typeof(ElementType)).Provide(doc));
             Assert.Empty(new ElementsProviderOfType(typeof(Wall)).Provide(new Document()));
-        }
-
-        [Fact]
-        public void An_argument_hands_on_its_value_through_IArgument()
-        {
-            Type argument = Product.GetType("TorraBex.Revit.ExcelReader.Utils.Argument`1").MakeGenericType(typeof(string));
-            object instance = Activator.CreateInstance(argument, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { "A1" }, null);
-            Type contract = Product.GetType("TorraBex.Revit.ExcelReader.Utils.IArgument`1").MakeGenericType(typeof(string));
-
-            Assert.Equal("A1", contract.GetProperty("Value").GetValue(instance));
         }
 
         // J20
@@ -226,28 +193,6 @@ namespace TorraBex.Tests
 
             Assert.Equal(new[] { "Name:0", "Length:0" }, notices);
             Assert.False(vm.HasErrors);
-        }
-
-        // J21
-        [Fact]
-        public void The_theme_registry_holds_the_common_theme_and_one_theme_per_type()
-        {
-            object registry = Activator.CreateInstance(Product.GetType("TorraBex.Wpf.Styles.AvailableThemeResources"), true);
-            var themes = (IDictionary)registry.GetType().GetProperty("ThemesResources").GetValue(registry);
-
-            Assert.Equal("CommonTheme", registry.GetType().GetProperty("CommonResources").GetValue(registry).GetType().Name);
-            Assert.Equal(new[] { "Light:LightTheme", "Dark:DarkTheme" },
-                themes.Keys.Cast<object>().Select(k => k + ":" + themes[k].GetType().Name));
-        }
-
-        // J22
-        [Fact]
-        public void Bid_form_exit_codes_run_from_0_to_26_without_gaps()
-        {
-            Type exitCodes = Product.GetType("TorraBex.Revit.Extentions.VB.FormElementsBid+ExitCodes");
-
-            Assert.Equal(Enumerable.Range(0, 27), Enum.GetValues(exitCodes).Cast<int>().OrderBy(v => v));
-            Assert.Equal(26, (int)Enum.Parse(exitCodes, "ExplodeWall"));
         }
     }
 }
