@@ -394,9 +394,15 @@ namespace Autodesk.Revit.Creation
 
         public Dimension NewDimension(View view, Line line, ReferenceArray references) => NewDimension(view, line, references, null);
 
-        /// <summary>Records a dimension whose value is the span of its references' points along the line.</summary>
+        /// <summary>
+        /// Records a dimension whose value is the span of its references' points along the line. Revit draws a
+        /// dimension in the view's plane and refuses a line that is not parallel to it.
+        /// </summary>
         public Dimension NewDimension(View view, Line line, ReferenceArray references, DimensionType dimensionType)
         {
+            if (Math.Abs(line.Direction.DotProduct(view.ViewDirection)) > 1e-6)
+                throw new ArgumentException("The line is not parallel to the view plane.");
+
             var positions = new List<double>();
             foreach (Reference reference in references)
             {

@@ -9,6 +9,7 @@ using TorraBex.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasurers;
 using TorraBex.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
 using TorraBex.Revit.FramingDimensioning.DataAccess.Repositories;
 using TorraBex.Revit.FramingExtensions4D.Commands;
+using TorraBex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewModels;
 using Xunit;
 
 namespace TorraBex.Tests
@@ -55,15 +56,23 @@ namespace TorraBex.Tests
         }
 
         [Fact]
-        public void The_dimensioning_command_dimensions_each_element_of_the_active_view_along_its_location_line()
+        public void The_dimensioning_command_dimensions_by_the_dialogs_rule_in_the_view_plane_and_skips_end_on_members()
         {
             Beam(new XYZ(0, 0, 0), new XYZ(6, 0, 0));
-            Beam(new XYZ(0, 5, 0), new XYZ(0, 9, 0));
+            Beam(new XYZ(0, 5, 0), new XYZ(8, 5, 6));
+            Beam(new XYZ(3, 3, 0), new XYZ(3, 3, 8));
+            var viewModel = new DimensionConfigurationMainViewModel(new DimensionTypesRepository(_doc));
+            viewModel.Load();
+            viewModel.Rule.DimensionType.Id = viewModel.DimensionTypes.Single(t => t.Name == _dimensionType.Name).Id;
+            viewModel.Rule.Offset = 2;
 
-            var dimensions = FramingDimensioningCommand.Dimension(_docH, new ElementMeasureRule());
+            var dimensions = FramingDimensioningCommand.Dimension(_docH, viewModel.Rule);
 
-            Assert.Equal(new[] { 6.0, 4.0 }, dimensions.Select(d => System.Math.Round(d.Value.Value, 9)));
+            Assert.Equal(new[] { 6.0, 8.0 }, dimensions.Select(d => System.Math.Round(d.Value.Value, 9)));
+            Assert.All(dimensions, d => Assert.Same(_dimensionType, d.DimensionType));
             Assert.All(dimensions, d => Assert.Same(_activeView, d.View));
+            Assert.True(dimensions[0].Curve.GetEndPoint(0).IsAlmostEqualTo(new XYZ(0, 2, 0)));
+            Assert.True(dimensions[1].Curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(8, 7, 0)));
         }
 
         [Fact]

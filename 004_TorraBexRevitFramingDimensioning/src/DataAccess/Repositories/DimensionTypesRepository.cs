@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace TorraBex.Revit.FramingDimensioning.DataAccess.Repositories
@@ -16,6 +18,11 @@ namespace TorraBex.Revit.FramingDimensioning.DataAccess.Repositories
         public DimensionType GetDimensionType(long id)
         {
             return _doc.GetElement(new ElementId(id)) as DimensionType;
+        }
+
+        public IList<DimensionType> GetDimensionTypes()
+        {
+            return new FilteredElementCollector(_doc).OfClass(typeof(DimensionType)).Cast<DimensionType>().ToList();
         }
     }
 }

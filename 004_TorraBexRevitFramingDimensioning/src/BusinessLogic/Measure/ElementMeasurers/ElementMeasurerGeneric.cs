@@ -1,14 +1,19 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using TorraBex.Common.ValueProviders.Interfaces;
+using TorraBex.Geometry.Extensions;
+using TorraBex.Revit.FramingDimensioning.BusinessLogic.Measure.Enums;
 using TorraBex.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
 
 namespace TorraBex.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasurers
 {
     /// <summary>
     /// Dimensions an element along its location line, from end to end, offset from the element by the
-    /// rule's offset. Opens no transaction: the caller owns it.
+    /// rule's offset. A member not parallel to the view plane is measured along its projection on that plane,
+    /// and one that projects to a point is not measured. Opens no transaction: the caller owns it.
     /// </summary>
     public class ElementMeasurerGeneric
     {
@@ -36,7 +41,7 @@ namespace TorraBex.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasur
             if (element == null || rule == null || view == null)
                 return result;
 
-            MeasurementBase measurement = GetLengthMeasurement(element);
+            MeasurementBase measurement = GetLengthMeasurement(element, view);
             if (measurement == null)
                 return result;
 
@@ -51,16 +56,25 @@ namespace TorraBex.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasur
             return result;
         }
 
-        private static MeasurementBase GetLengthMeasurement(Element element)
+        private static MeasurementBase GetLengthMeasurement(Element element, View view)
         {
             if (!((element.Location as LocationCurve)?.Curve is Line axis) || !axis.IsBound)
                 return null;
 
-            var measurement = new MeasurementBase
+            var measurement = new MeasurementBase();
+            Line line = axis;
+            if (Math.Abs(axis.Direction.DotProduct(view.ViewDirection)) > PlaneExtensions.Tolerance)
             {
-                Direction = axis.Direction,
-                MeasureLine = Line.CreateBound(axis.GetEndPoint(0), axis.GetEndPoint(1)),
-            };
+                line = Plane.CreateByNormalAndOrigin(view.ViewDirection, view.Origin).Project(new Curve[] { axis }).FirstOrDefault() as Line;
+                if (line == null)
+                    return null;
+
+                measurement.MeasurementCategoryType = MeasurementCategory.Sloped;
+                measurement.RealMeasurementDirectionInSlopedStrFraming = axis.Direction;
+            }
+
+            measurement.Direction = line.Direction;
+            measurement.MeasureLine = Line.CreateBound(line.GetEndPoint(0), line.GetEndPoint(1));
             for (int end = 0; end < 2; end++)
             {
                 Reference reference = axis.GetEndPointReference(end) ?? GetEndReference(element as FamilyInstance, end);
