@@ -4,12 +4,18 @@ using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using TorraBex.CncUtils.BuisnessLogic.Providers;
 using TorraBex.CncUtils.Model.FileNamimg;
 using TorraBex.CncWood;
 using TorraBex.CncWood.ExporterConfiguration;
+using TorraBex.CncWood.ExporterConfiguration.ElementMarking;
+using TorraBex.CncWood.ExporterConfiguration.FileNamings;
+using TorraBex.CncWood.Service.Config;
 using TorraBex.CncWood.UI.Configuration.MainExportConfiguration.Models;
 using TorraBex.ElementExtentions;
 using TorraBex.ElementExtentions.StorageClasses.CNC.DataClasses;
+using TorraBex.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
+using TorraBex.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig;
 using TorraBex.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig.NamingRules;
 using Xunit;
 
@@ -168,6 +174,35 @@ namespace TorraBex.Tests
             var noInformation = new Document();
             config.ProjectInfo.FillAvailableParametersFromProjectInfo(noInformation);
             Assert.Empty(config.ProjectInfo.AvailableParameters);
+        }
+
+        [Fact]
+        public void What_is_set_through_the_windows_view_model_is_saved_and_reaches_the_export()
+        {
+            // The selected configuration with the view models that the manager's GetCurentConfig gives it.
+            var selected = ExportConfiguration.ManageConfigBySaw(new ExportConfiguration { ConfigurationName = ExportConfigRepository.DefaultConfigurationName });
+            selected.FileNamingVm = new FileNamingViewModel(selected.FileNamingConfig, new NamePrefixesProviderCnc(), selected.FileNamingVmVisible);
+            selected.ElementMarkingVM = new ElementMarkingConfigSelectionViewModel(selected.DocH, selected);
+            var vm = new MainExportConfigTreeWindowVM(selected, null);
+
+            // What the export settings, marking and sheathing trimming tabs edit; saved as btSave_Click does.
+            vm.Config.Units = ExportUnits.Inches;
+            vm.Config.RoundingPrecision = 0;
+            vm.Config.ExportFolder = _userFolder;
+            vm.Config.FileNamingVm.SelectedPrefix = vm.Config.FileNamingVm.Prefixes[1];
+            vm.Config.ElementMarkingVM.Rules.Single(r => r.ElementType == CNCElementType.Plate).MarkJoinedMembers = true;
+            vm.Config.SheathingTrimmingConfig.ConfigItems.Add(new SheetingTrimmingConfig { Uid = "T1" });
+            selected.Persist("");
+
+            // Read back as CncExportCommand.Export reads the default configuration.
+            var config = new FrameAnalyzerConfiguration(new ExportConfigRepository(ExportConfigRepository.GetPath()).GetDefaultConfig().Item);
+            Assert.Equal(ExportUnits.Inches, config.GetExportUnits());
+            Assert.Equal(0, config.GetRoundingPrecision());
+            Assert.Equal(_userFolder, config.ExportConfig.ExportFolder);
+            Assert.Equal("Project Number", config.ExportConfig.FileNamingConfig.Prefix);
+            Assert.True(config.MarkingConfig.GetMarkingConfigForElementType(CNCElementType.Plate).MarkJoinedMembers);
+            Assert.False(config.MarkingConfig.GetMarkingConfigForElementType(CNCElementType.Stud).PrintText);
+            Assert.Equal("T1", config.ExportConfig.SheathingTrimmingConfig.ConfigItems.Single().Uid);
         }
 
         [Fact]

@@ -37,7 +37,7 @@ namespace TorraBex.Tests
         {
             var nodes = CncExportSettingsCommand.CreateCncNodes();
 
-            Assert.Equal(new[] { "CncNailing", "CncNamingAndMarking" }, nodes.Select(n => n.TAG));
+            Assert.Equal(new[] { "CncNailing", "CncNamingAndMarking", "CncExport" }, nodes.Select(n => n.TAG));
             Assert.Contains("InteriorSheatingNailingTab", nodes[0].TabsProvider.Select(t => ((TreeViewTabProviderBase)t).TAG));
             Assert.Equal(3, nodes[1].TabsProvider.Count);
         }

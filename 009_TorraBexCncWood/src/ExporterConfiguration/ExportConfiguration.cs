@@ -7,6 +7,8 @@ using TorraBex.CncWood.ExporterConfiguration.OrderFramesBy;
 using TorraBex.CncWood.Service.Config;
 using TorraBex.ElementExtentions;
 using TorraBex.ElementExtentions.StorageClasses.CNC.DataClasses;
+using TorraBex.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
+using TorraBex.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig;
 using TorraBex.Utilities.FileUtils;
 
 namespace TorraBex.CncWood.ExporterConfiguration
@@ -30,6 +32,8 @@ namespace TorraBex.CncWood.ExporterConfiguration
         public FramesOrderBy FramesOrderingSetup { get; set; } = new FramesOrderBy();
         public FramesOrderBy MembersOrderingSetup { get; set; } = new FramesOrderBy();
         public ExportUnits Units { get; set; } = ExportUnits.Millimeters;
+        public CNCMarkingConfig MarkingConfig { get; set; } = new CNCMarkingConfig();
+        public SheathingTrimmingConfiguration SheathingTrimmingConfig { get; set; } = new SheathingTrimmingConfiguration();
 
         /// <summary>The decimals the exported lengths are rounded to.</summary>
         public int RoundingPrecision { get; set; } = 2;

@@ -9,10 +9,11 @@ namespace TorraBex.CncWood.ExporterConfiguration
         public FrameAnalyzerConfiguration(ExportConfiguration exportConfig)
         {
             ExportConfig = exportConfig;
+            MarkingConfig = exportConfig.MarkingConfig;
         }
 
         public ExportConfiguration ExportConfig { get; }
-        public CNCMarkingConfig MarkingConfig { get; set; } = new CNCMarkingConfig();
+        public CNCMarkingConfig MarkingConfig { get; set; }
 
         public ExportUnits GetExportUnits() => ExportConfig.Units;
 

@@ -37,14 +37,10 @@ namespace TorraBex.Revit.FramingExtensions4D.Commands
             TreeConfigWindowHelper.SetTemplateDictionaries(window);
             var manager = new MainExportConfigManager(window, docH);
 
-            List<TreeViewNodeProvider> nodes = CreateCncNodes();
-            nodes.Add(SheathingTrimmingTreeNodeBuilder.ForTreeConfigMainWindow(window)
-                .UsingVisibilitySettings(new AdvancedExportSettingsVisibility())
-                .SetTabImageBasePath(TreeImagesPath)
-                .ForConfiguration(new SheathingTrimmingConfiguration { ConfigItems = { new SheetingTrimmingConfig { Uid = Guid.NewGuid().ToString() } } })
-                .UsingTabBuilder(AddRemoveConfigurationTabBuilder.InitNew())
-                .Provide());
-            window.tvNodes.ItemsSource = nodes;
+            // The sheathing trimming node edits the selected configuration's own rule sets, so the
+            // nodes are built again whenever another configuration is selected.
+            window.tvNodes.ItemsSource = CreateNodes(window, manager.GetCurentConfig().SheathingTrimmingConfig);
+            window.cbConfigsA.SelectionChanged += (sender, e) => window.tvNodes.ItemsSource = CreateNodes(window, manager.GetCurentConfig().SheathingTrimmingConfig);
 
             if (window.ShowDialog() == true)
             {
@@ -52,8 +48,26 @@ namespace TorraBex.Revit.FramingExtensions4D.Commands
             }
         }
 
+        /// <summary>The CNC nodes, then the sheathing trimming node of the configuration's rule sets, which start with one.</summary>
+        private static List<TreeViewNodeProvider> CreateNodes(TreeConfigMainWindow window, SheathingTrimmingConfiguration trimming)
+        {
+            if (trimming.ConfigItems.Count == 0)
+            {
+                trimming.ConfigItems.Add(new SheetingTrimmingConfig { Uid = Guid.NewGuid().ToString() });
+            }
+
+            List<TreeViewNodeProvider> nodes = CreateCncNodes();
+            nodes.Add(SheathingTrimmingTreeNodeBuilder.ForTreeConfigMainWindow(window)
+                .UsingVisibilitySettings(new AdvancedExportSettingsVisibility())
+                .SetTabImageBasePath(TreeImagesPath)
+                .ForConfiguration(trimming)
+                .UsingTabBuilder(AddRemoveConfigurationTabBuilder.InitNew())
+                .Provide());
+            return nodes;
+        }
+
         /// <summary>
-        /// The nodes of the CNC tabs: nailing, and naming and marking.
+        /// The nodes of the CNC tabs: nailing, naming and marking, and the export settings.
         /// </summary>
         public static List<TreeViewNodeProvider> CreateCncNodes()
         {
@@ -72,6 +86,9 @@ namespace TorraBex.Revit.FramingExtensions4D.Commands
                     new ElementNamingConfigTab(),
                     new ElementIdNameConfigTab(),
                     new NailersMarkingConfigTabProvider()),
+                CreateNode(Localization.GetString("globalCaptionCncExport", "Export"), "CncExport", TreeImagesPath + "CncExportTree.png",
+                    new TreeConfigTabBuilder<MouseMoveChangeImageTabBase>().SetTagName("CncExportSettingsTab")
+                        .SetDisplayName(Localization.GetString("globalCaptionCncExportSettings", "Export Settings")).Build()),
             };
         }
 

@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using TorraBex.ElementExtentions;
+using TorraBex.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig;
 using TorraBex.Wpf.Extensions.Base;
 
 namespace TorraBex.CncWood.ExporterConfiguration.ElementMarking
@@ -10,9 +14,13 @@ namespace TorraBex.CncWood.ExporterConfiguration.ElementMarking
         {
             DocH = docH;
             Config = config;
+            Rules = Enum.GetValues(typeof(CNCElementType)).Cast<CNCElementType>().Select(config.MarkingConfig.GetMarkingConfigForElementType).ToList();
         }
 
         public DocumentContainer DocH { get; }
         public ExportConfiguration Config { get; }
+
+        /// <summary>The marking rule of each element type, kept in the configuration's marking configuration.</summary>
+        public List<CNCMarkingRule> Rules { get; }
     }
 }

@@ -246,7 +246,7 @@ namespace TorraBex.CncWood.UI.Configuration.MainExportConfiguration.Controllers
                         cfgSelected.ConfigurationName = configurationName;
                         cfgSelected.Persist("");
                         DefaultConfigName = configurationName;
-                        Reload(false);
+                        Reload();
                     }
                 }
             }
@@ -283,8 +283,8 @@ namespace TorraBex.CncWood.UI.Configuration.MainExportConfiguration.Controllers
                     configsToShow.Add(defaultConfig);
                 }
                 // Assigning ItemsSource can raise SelectionChanged; while _refresh is false the
-                // handler skips rebinding, so Rename (refreshForm false) keeps the form bound to
-                // the current object.
+                // handler skips rebinding, so Reload(false) keeps the form bound to the current
+                // object.
                 _refresh = refreshForm;
                 CbConfigs.ItemsSource = configsToShow;
 
