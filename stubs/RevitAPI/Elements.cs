@@ -231,6 +231,16 @@ namespace Autodesk.Revit.DB
         public double Width { get; set; }
     }
 
+    public partial class Floor : HostObject
+    {
+        public Floor(Document document) : base(document) { }
+    }
+
+    public partial class RoofBase : HostObject
+    {
+        public RoofBase(Document document) : base(document) { }
+    }
+
     public partial class ProjectInfo : Element
     {
         public ProjectInfo(Document document) : base(document)

@@ -1,5 +1,6 @@
 // Stand-in for the Revit API (Autodesk.Revit.UI, .UI.Selection, .ApplicationServices, .Attributes): Revit, the
-// host program, can't be had here. The host example creates the application with an empty document.
+// host program, can't be had here. The host example creates the application with an empty document and nothing
+// selected.
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 
@@ -34,6 +35,7 @@ namespace Autodesk.Revit.UI
 
         public Document Document { get; }
         public View ActiveView { get; set; }
+        public Selection.Selection Selection { get; } = new Selection.Selection();
     }
 
     public enum Result
@@ -61,6 +63,15 @@ namespace Autodesk.Revit.UI
 
 namespace Autodesk.Revit.UI.Selection
 {
+    /// <summary>The elements selected in the document; a test selects them with SetElementIds.</summary>
+    public partial class Selection
+    {
+        private List<ElementId> _elementIds = new List<ElementId>();
+
+        public ICollection<ElementId> GetElementIds() => new List<ElementId>(_elementIds);
+        public void SetElementIds(ICollection<ElementId> elementIds) => _elementIds = new List<ElementId>(elementIds);
+    }
+
     public interface ISelectionFilter
     {
         bool AllowElement(Element elem);

@@ -20,7 +20,8 @@ using TorraBex.Wpf.Extensions.ObservableCollections;
 namespace TorraBex.Revit.FramingExtensions4D.Commands
 {
     /// <summary>
-    /// Opens the framing settings of walls in the tree configuration window.
+    /// Opens the framing settings in the tree configuration window: those of floors when the selection starts with
+    /// a floor, of roofs when it starts with a roof, else those of walls.
     /// </summary>
     [Transaction(TransactionMode.Manual)]
     public class FramingSettingsCommand : IExternalCommand
@@ -35,15 +36,28 @@ namespace TorraBex.Revit.FramingExtensions4D.Commands
 
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
-            LicencingValidation.StartIfValid(ShowSettings, Agent.EnsureLicensed);
+            FrameHostType hostType = SelectedHostType(commandData.Application.ActiveUIDocument);
+            LicencingValidation.StartIfValid(() => ShowSettings(hostType), Agent.EnsureLicensed);
             return Result.Succeeded;
         }
 
-        private static void ShowSettings()
+        /// <summary>
+        /// The host type of the first selected element: a floor gives the floor tree, a roof the roof tree, anything
+        /// else or nothing the wall tree.
+        /// </summary>
+        public static FrameHostType SelectedHostType(UIDocument uiDoc)
+        {
+            Element selected = uiDoc.Selection.GetElementIds().Select(id => uiDoc.Document.GetElement(id)).FirstOrDefault();
+            if (selected is Floor)
+                return FrameHostType.FloorFrame;
+            return selected is RoofBase ? FrameHostType.RoofFrame : FrameHostType.WallFrame;
+        }
+
+        private static void ShowSettings(FrameHostType hostType)
         {
             var window = new TreeConfigMainWindow();
             TreeConfigWindowHelper.SetTemplateDictionaries(window);
-            window.tvNodes.ItemsSource = CreateNodes(FrameHostType.WallFrame);
+            window.tvNodes.ItemsSource = CreateNodes(hostType);
             window.ShowDialog();
         }
 

@@ -21,6 +21,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
             // This assignment runs after the base constructor has finished, so the base
             // constructor cannot see this tag.
             TAG = "PointEndFacesTab";
+            DisplayName = "tabPointEndFaces".GetString();
             // The image must be an embedded resource in this folder under every file name the
             // localized provider can return.
             TabInnerImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\SmartDetails\\Resources\\Images\\Tabs\\" + LocalizedFileNameProvider.GetLocalizedFileName("PointEndFacesTree_Tab1_2D_X.png");
