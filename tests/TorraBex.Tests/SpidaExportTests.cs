@@ -24,7 +24,8 @@ namespace TorraBex.Tests
 {
     /// <summary>
     /// A 48" wall of 4" (a 1/2" sheathing layer outside a 3 1/2" framing layer) with two 2x4 plates, two studs
-    /// (S1 at 3/4", S2 at 24") and one sheet, parsed and written as a Spida saw file.
+    /// (S1 at 3/4", S2 at 24"), a brace B1 between the plates' centres (rising 40 in 9) and one sheet, parsed and
+    /// written as a Spida saw file.
     /// </summary>
     public class SpidaExportTests : IDisposable
     {
@@ -71,6 +72,7 @@ namespace TorraBex.Tests
             Member("P2", new XYZ(0, y, In(95.25)), new XYZ(In(48), y, In(95.25)));
             Member("S1", new XYZ(In(0.75), y, In(1.5)), new XYZ(In(0.75), y, In(94.5)));
             Member("S2", new XYZ(In(24), y, In(1.5)), new XYZ(In(24), y, In(94.5)));
+            Member("B1", new XYZ(In(25.75), y, In(0.75)), new XYZ(In(25.75 + 94.5 * 9 / 40), y, In(95.25)));
 
             var sheet = new FamilyInstance(doc) { Host = wall, BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, In(1.5), 0), Max = new XYZ(In(48), In(2), In(96)) } };
             sheet.AddParameter("Mark", StorageType.String, "SH1");
@@ -109,7 +111,7 @@ namespace TorraBex.Tests
             string[] lines = File.ReadAllLines(Path.Combine(_folder, "W1.txt"));
             Assert.Equal("APP,\"Autodesk Revit 2024 2024\"", lines[0]);
             Assert.Equal(new[] { "COM,Spida Saw Format file", "COM,PROJECTNUMBER: \"P-17\"", "COM,PROJECTNAME: \"Barn\"", "VER,2.0", unitLine, "JOB,W1", "PAN,W1,0,1" }, lines.Skip(2).Take(7));
-            Assert.Equal(5, lines.Count(l => l.StartsWith("     MEM,")));
+            Assert.Equal(6, lines.Count(l => l.StartsWith("     MEM,")));
             Assert.Equal(stud.Split('|'), Block(lines, "4,S1"));
             Assert.Equal(sheet.Split('|'), Block(lines, "1,SH1"));
         }
@@ -135,24 +137,44 @@ namespace TorraBex.Tests
         }
 
         [Fact]
-        public void The_export_command_writes_the_frames_of_the_document_with_the_default_configuration()
+        public void The_export_command_cuts_members_where_they_run_into_others_and_tells_the_files_written()
         {
             string previousUserFolder = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_folder, "user"));
+            string shown;
             try
             {
-                new ExportConfiguration { ConfigurationName = ExportConfigRepository.DefaultConfigurationName, Units = ExportUnits.Inches, ExportFolder = _folder }.Persist("");
+                var config = new ExportConfiguration { ConfigurationName = ExportConfigRepository.DefaultConfigurationName, Units = ExportUnits.Inches, RoundingPrecision = 0, ExportFolder = _folder };
+                config.FileNamingConfig.Prefix = "Project Number";
+                config.Persist("");
+                DocumentContainer docH = CreateFramedWall();
+                docH.Doc.ProjectInformation = new ProjectInfo(docH.Doc);
+                docH.Doc.ProjectInformation.AddParameter("Project Number", StorageType.String, "P-17");
 
-                Assert.True(CncExportCommand.Export(CreateFramedWall()));
+                shown = LicensingTests.CloseMessageBoxShownBy(() => Assert.True(CncExportCommand.Export(docH)));
             }
             finally
             {
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previousUserFolder);
             }
 
-            string[] lines = File.ReadAllLines(Path.Combine(_folder, "W1.txt"));
-            Assert.Contains("UNT,INCH", lines);
-            Assert.Equal(5, lines.Count(l => l.StartsWith("     MEM,")));
+            string path = Path.Combine(_folder, "P-17_W1.txt");
+            Assert.Equal("TorraBex: Files written:" + Environment.NewLine + path, shown);
+            string[] lines = File.ReadAllLines(path);
+            // Rounded once, in inches: the 1 1/2" stud stays 2"; the brace is cut at both plates to 95.66" from tip to tip.
+            Assert.Equal(new[] { "MEM,4,S1,2x4SPF,93,2,4,No2,93,1,P", "ECT,90,90,0,1", "ECT,90,90,0,2" }, Block(lines, "4,S1").Take(3));
+            Assert.Equal(new[] { "MEM,6,B1,2x4SPF,96,2,4,No2,96,1,P", "ECT,77,90,0,1", "ECT,103,90,0,2" }, Block(lines, "6,B1").Take(3));
+            Assert.DoesNotContain(Block(lines, "2,P1"), l => l.StartsWith("ECT"));
+        }
+
+        [Fact]
+        public void The_export_command_tells_when_no_file_was_written()
+        {
+            var uiApp = new UIApplication(new Application()) { ActiveUIDocument = new UIDocument(new Document()) };
+
+            string shown = LicensingTests.CloseMessageBoxShownBy(() => Assert.False(CncExportCommand.Export(new DocumentContainer(uiApp))));
+
+            Assert.Equal("TorraBex: No file was written.", shown);
         }
 
         [Fact]

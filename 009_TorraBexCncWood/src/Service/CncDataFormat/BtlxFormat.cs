@@ -4,6 +4,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using TorraBex.CncUtils.FileName.Providers;
 using TorraBex.CncWood.BTLxXml;
+using TorraBex.CncWood.ExporterConfiguration;
 using TorraBex.CncWood.Service.Frame.LayeredFrame.Parsed;
 using TorraBex.CncWood.Utils;
 using TorraBex.ElementExtentions;
@@ -14,7 +15,6 @@ using TorraBex.GeometryAnalyzer.GeometryParsers.PartParsers;
 using TorraBex.GeometryAnalyzer.Models;
 using TorraBex.Geometry.Extensions;
 using TorraBex.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig;
-using TorraBex.Revit.UnitUtilities;
 
 namespace TorraBex.CncWood.Service.CncDataFormat
 {
@@ -55,7 +55,7 @@ namespace TorraBex.CncWood.Service.CncDataFormat
             _rounding = host.Config.GetRoundingPrecision();
             var job = new BTLx
             {
-                Path = FileNameProviderBtl.Create(new ElementNameProvider()).GetFileName(host.E),
+                Path = Prefix(host.Config.ExportConfig) + FileNameProviderBtl.Create(new ElementNameProvider()).GetFileName(host.E),
                 ConfigApplied = host.Config,
                 ParsedFrame = host,
             };
@@ -171,6 +171,14 @@ namespace TorraBex.CncWood.Service.CncDataFormat
             }
         }
 
+        /// <summary>The Project Information value that the file-name prefix names, with a separator; or nothing.</summary>
+        private static string Prefix(ExportConfiguration config)
+        {
+            string prefix = config.FileNamingConfig.Prefix == "Project Number" ? config.ObjectNumberValue
+                : config.FileNamingConfig.Prefix == "Project Name" ? config.ProjectNameValue : null;
+            return string.IsNullOrEmpty(prefix) ? "" : prefix + "_";
+        }
+
         private static ComponentType RoleOf(CNCElementType type)
         {
             switch (type)
@@ -189,7 +197,8 @@ namespace TorraBex.CncWood.Service.CncDataFormat
             return string.IsNullOrWhiteSpace(text) ? null : text;
         }
 
-        private double Mm(double feet) => MyUnit.ConvertToMillimetersFromApiWithRoundingSpecified(feet, DocH?.CurrentProjectDocument, _rounding);
+        /// <summary>Unrounded: the machine format rounds once, in the units it writes.</summary>
+        private static double Mm(double feet) => feet * 304.8;
 
         private double Degrees(double radians) => Math.Round(radians * 180 / Math.PI, _rounding) + 0.0;
     }

@@ -546,8 +546,8 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
         private double ConvertFromBtlxMillimiters(double val, int rounding, ExportUnits exportUnits)
         {
             // BTLx values are in millimetres. Dividing by 304.8 turns them into feet, the API
-            // length unit, before converting to inches. For example, 609.6 mm gives 2 ft, which
-            // becomes 24 in.
+            // length unit, before converting to inches or millimetres at the given rounding.
+            // For example, 609.6 mm gives 2 ft, which becomes 24 in.
             if (exportUnits != ExportUnits.Millimeters)
             {
                 //conversion from btlx internal units (millimeters) to feets
@@ -555,7 +555,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             }
             else
             {
-                return val;
+                return MyUnit.ConvertToMillimetersFromApiWithRoundingSpecified(val / 304.8, _docH.CurrentProjectDocument, rounding);
             }
         }
 

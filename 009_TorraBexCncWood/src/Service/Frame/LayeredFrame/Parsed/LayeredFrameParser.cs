@@ -22,7 +22,7 @@ namespace TorraBex.CncWood.Service.Frame.LayeredFrame.Parsed
     /// Parses the framed walls of a document: each wall gives its planes and layers; each member it hosts
     /// (an element with a location line along its centre and the section sizes b, in the wall's plane, and d,
     /// across it) gives a parsed beam; each other hosted element gives a sheet from its bounding box.
-    /// Each element keeps the cuts of its precollector that lie on it.
+    /// Each element keeps the cuts that its precollector finds among the faces of the frame and that lie on it.
     /// </summary>
     public class LayeredFrameParser
     {
@@ -82,9 +82,14 @@ namespace TorraBex.CncWood.Service.Frame.LayeredFrame.Parsed
                 if (layer == null)
                     continue;
 
-                parsed.Cuts.AddRange(_cutsPrecollector.CollectPossibleCuts(parsed, parsed.Faces).Where(c => IsCutOf(parsed.BP, c)));
                 layer.Elements.Add(parsed);
             }
+
+            // Cuts are looked for among the faces of the whole frame as parsed.
+            List<IParsedElement> elements = host.Layers.SelectMany(l => l.Elements).ToList();
+            List<FaceInfo> faces = elements.SelectMany(e => e.Faces).ToList();
+            foreach (IParsedElement parsed in elements)
+                parsed.Cuts.AddRange(_cutsPrecollector.CollectPossibleCuts(parsed, faces).Where(c => IsCutOf(parsed.BP, c)));
 
             return host;
         }
