@@ -21,7 +21,7 @@ using Xunit;
 
 namespace TorraBex.Tests
 {
-    /// <summary>J2 behind the window: the export configurations kept in the user's folder, here a temporary one.</summary>
+    /// <summary>Behind the window: the export configurations kept in the user's folder, here a temporary one.</summary>
     public class ExportConfigTests : IDisposable
     {
         private const string FrameMarkGuid = "0f5a8b8e-2a4c-4d7e-9b43-5c1f0e7d6a21";

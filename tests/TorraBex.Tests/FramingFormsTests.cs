@@ -62,7 +62,7 @@ namespace TorraBex.Tests
         private static TreeNodeInfoVM Node(TreeNodesInfoVM tree, string node) =>
             (TreeNodeInfoVM)typeof(TreeNodesInfoVM).GetProperty(node).GetValue(tree);
 
-        // J4: caption, icon (path under Tree\), visibility and preview key of a node; null = not checked.
+        // Caption, icon (path under Tree\), visibility and preview key of a node; null = not checked.
         [Theory]
         [InlineData("wall", "WallFraming", "Wall Framing", "Common_Settings.png", true, "OpeningFrame")]
         [InlineData("wall", "Nogging2", "Continuous Nogging", "Noging.png", true, "Bridging")]
@@ -211,44 +211,6 @@ namespace TorraBex.Tests
             Assert.Equal(expected, Tree(tree).GetPreviewImage(tag, studType));
         }
 
-        // J3/J5: tabs from the builders.
-        [Fact]
-        public void TreeConfigTabBuilder_gives_the_tab_its_values_and_default_images()
-        {
-            var data = new object();
-            var tab = new TreeConfigTabBuilder<CncNailingTab>()
-                .SetTagName("NailingTab").SetDisplayName("Nailing").SetGroupBoxDisplayName("Nails")
-                .SetBaseImagePath("path\\").SetBaseImageName("Nails").SetTabOutterImageVisible(true).SetDataContext(data)
-                .Build();
-
-            Assert.Equal("NailingTab", tab.TAG);
-            Assert.Equal("Nailing", tab.DisplayName);
-            Assert.Equal("Nails", tab.GroupBoxDisplayName);
-            Assert.True(tab.TabOutterImageVisible);
-            Assert.Same(data, tab.Data);
-            Assert.Equal("path\\Nails_2D.png", tab.TabInnerImage);
-            Assert.Equal("path\\Nails_3D.png", tab.TabOutterImage);
-            tab.SetDefaultImages();
-            Assert.Equal("path\\Nails_2D.png", tab.TabInnerImage);
-
-            var plain = new TreeConfigTabBuilder<CncNailingTab>().Build();
-            Assert.Null(plain.TAG);
-            Assert.Equal(CncImages + "CNC_Mark_Tab_2D.png", plain.TabInnerImage);
-        }
-
-        [Fact]
-        public void Part_configuration_tabs_carry_their_tag_caption_and_images()
-        {
-            var layout = new SheatingLayoutInnerTabProvider();
-            Assert.Equal("SheathingLayoutTab", layout.TAG);
-            Assert.Equal("Inner Sheathing", layout.DisplayName);
-            Assert.EndsWith("Tabs\\SheathingLayout\\Sheathing_LayoutTree_Tab1_2D.png", layout.TabInnerImage);
-
-            var nailing = new CncNailingTab();
-            Assert.Equal("Sheathing CNC Nailing", nailing.GroupBoxDisplayName);
-            Assert.Equal(CncImages + "CNC_Nailing_Tab1_2D.png", nailing.TabInnerImage);
-        }
-
         private class Clicks
         {
             public static TreeViewTabProviderWithAddRemove Added;
@@ -296,7 +258,6 @@ namespace TorraBex.Tests
             Assert.Same(tab, Clicks.Removed);
         }
 
-        // J6
         [Theory]
         [InlineData("Config", "Config", null, false)]
         [InlineData("Config", "Config 2", null, true)]

@@ -42,7 +42,6 @@ namespace TorraBex.Tests
             }
         }
 
-        // J15
         [Theory]
         [InlineData("de", "Identity Data", "Identity Data.")]
         [InlineData("de", "Graphics", "Graphics.")]
@@ -65,7 +64,6 @@ namespace TorraBex.Tests
             Assert.Equal(new[] { "Bid", "OK" }, new[] { form.Text, form.Controls[0].Text });
         }
 
-        // J16
         [Fact]
         public void Sort_mark_entries_carry_their_uids_and_are_recognised_only_by_the_exact_uid()
         {
@@ -112,7 +110,6 @@ namespace TorraBex.Tests
             }
         }
 
-        // J17
         [Fact]
         public void Delete_removes_only_the_first_item_whose_inserted_element_has_the_same_UniqueId()
         {
@@ -134,7 +131,6 @@ namespace TorraBex.Tests
             Assert.Single(data.Items);
         }
 
-        // J18
         [Theory]
         [InlineData(0, 0, 0, 10, 0, 0, true)]
         [InlineData(10, 0, 0, 0, 0, 0, true)]
@@ -148,7 +144,6 @@ namespace TorraBex.Tests
             Assert.Equal(equal, new LineComparer().Equals(line, Line.CreateBound(new XYZ(x0, y0, z0), new XYZ(x1, y1, z1))));
         }
 
-        // J19
         [Fact]
         public void Elements_provider_collects_the_documents_elements_of_its_class()
         {
@@ -163,7 +158,6 @@ namespace TorraBex.Tests
             Assert.Empty(new ElementsProviderOfType(typeof(Wall)).Provide(new Document()));
         }
 
-        // J20
         private class Validated : NotifyDataErrorInfoBase
         {
             public void AddError(string property, string error)
