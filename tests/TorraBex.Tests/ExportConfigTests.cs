@@ -135,10 +135,6 @@ namespace TorraBex.Tests
             var wall = new Wall(doc);
             wall.AddParameter("Frame Mark", StorageType.String, "W1").GUID = new Guid(FrameMarkGuid);
             wall.AddParameter("Comments", StorageType.String, "");
-            var stud = new FamilyInstance(doc) { Category = new Category(BuiltInCategory.OST_StructuralFraming, "Structural Framing") };
-            stud.AddParameter("Member Mark", StorageType.String, "S1");
-            var detail = new FamilyInstance(doc) { Category = new Category(BuiltInCategory.OST_GenericModel, "Generic Models") };
-            detail.AddParameter("Detail Mark", StorageType.String, "D1");
             var docH = new DocumentContainer(new UIApplication(new Application()) { ActiveUIDocument = new UIDocument(doc) });
 
             var stored = new ExportConfiguration { ConfigurationName = "Walls" };
@@ -156,10 +152,6 @@ namespace TorraBex.Tests
             config.AssemblyStationConfig.FillAvailableFramesParameters(doc);
             Assert.Equal(new[] { "Comments", "Frame Mark" }, config.AssemblyStationConfig.SplitBundlesByParameterVM.Items.Select(i => i.Name));
             Assert.Equal("Frame Mark", config.AssemblyStationConfig.SplitBundlesByParameterVM.SelectedItem.Name);
-            config.FrameElementsConfig.FillAvailableParametersForElementsFileSeparation(doc);
-            Assert.Equal("Member Mark", config.FrameElementsConfig.AvailableParameters.Single().Name);
-            config.DetailsExportSetup.FillExportedDetailMarkParameters(docH);
-            Assert.Equal("Detail Mark", config.DetailsExportSetup.AvailableMarkParameters.Single().Name);
 
             // The window's view model with a filler offers the frames' parameters for naming, and what is
             // chosen there is written back as the manager does before saving.

@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.Xml.Serialization;
-using TorraBex.CncWood.BuisnessLogic.Providers;
 using TorraBex.ElementExtentions;
 
 namespace TorraBex.CncWood.ExporterConfiguration
@@ -12,13 +10,8 @@ namespace TorraBex.CncWood.ExporterConfiguration
         [XmlIgnore]
         public bool ExportDetailsVisible { get; set; } = ExportConfiguration.MachineTakesDetails();
 
-        /// <summary>The parameters of the document's details, one of which marks an exported detail.</summary>
-        [XmlIgnore]
-        public List<ParameterInfo> AvailableMarkParameters { get; set; }
-
         public void FillExportedDetailMarkParameters(DocumentContainer docH)
         {
-            AvailableMarkParameters = ElementParametersProvider.GetParameterInfos(ElementParametersProvider.GetDetails(docH.Doc));
         }
     }
 }

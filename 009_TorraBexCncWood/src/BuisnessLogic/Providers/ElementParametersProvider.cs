@@ -15,23 +15,6 @@ namespace TorraBex.CncWood.BuisnessLogic.Providers
                 : new FilteredElementCollector(doc).WhereElementIsNotElementType().OfClass(typeof(HostObject));
         }
 
-        /// <summary>The framing members (studs, plates, headers).</summary>
-        public static IEnumerable<Element> GetMembers(Document doc)
-        {
-            return doc == null ? Enumerable.Empty<Element>()
-                : new FilteredElementCollector(doc).WhereElementIsNotElementType().OfClass(typeof(FamilyInstance))
-                    .Where(e => e.Category?.BuiltInCategory == BuiltInCategory.OST_StructuralFraming
-                        || e.Category?.BuiltInCategory == BuiltInCategory.OST_StructuralColumns);
-        }
-
-        /// <summary>The details placed on the frames.</summary>
-        public static IEnumerable<Element> GetDetails(Document doc)
-        {
-            return doc == null ? Enumerable.Empty<Element>()
-                : new FilteredElementCollector(doc).WhereElementIsNotElementType().OfClass(typeof(FamilyInstance))
-                    .Where(e => e.Category?.BuiltInCategory == BuiltInCategory.OST_GenericModel);
-        }
-
         /// <summary>Each parameter the elements hold, once, ordered by name.</summary>
         public static List<ParameterInfo> GetParameterInfos(IEnumerable<Element> elements)
         {

@@ -8,11 +8,6 @@ namespace TorraBex.CncWood.ExporterConfiguration.AdvancedSettingsSelection
     {
         public AdvancedConfigSelectionViewModel(DocumentContainer docH, ExportConfiguration config)
         {
-            DocH = docH;
-            Config = config;
         }
-
-        public DocumentContainer DocH { get; }
-        public ExportConfiguration Config { get; }
     }
 }

@@ -12,13 +12,8 @@ namespace TorraBex.CncWood.ExporterConfiguration.ElementMarking
     {
         public ElementMarkingConfigSelectionViewModel(DocumentContainer docH, ExportConfiguration config)
         {
-            DocH = docH;
-            Config = config;
             Rules = Enum.GetValues(typeof(CNCElementType)).Cast<CNCElementType>().Select(config.MarkingConfig.GetMarkingConfigForElementType).ToList();
         }
-
-        public DocumentContainer DocH { get; }
-        public ExportConfiguration Config { get; }
 
         /// <summary>The marking rule of each element type, kept in the configuration's marking configuration.</summary>
         public List<CNCMarkingRule> Rules { get; }
