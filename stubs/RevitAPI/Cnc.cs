@@ -8,14 +8,8 @@ namespace Autodesk.Revit.DB
     /// <summary>Revit's own numbers for the function of a compound structure layer.</summary>
     public enum MaterialFunctionAssignment
     {
-        None = 0,
         Structure = 1,
         Substrate = 2,
-        Insulation = 3,
-        Finish1 = 4,
-        Finish2 = 5,
-        Membrane = 100,
-        StructuralDeck = 200,
     }
 
     public partial class CompoundStructureLayer
@@ -24,13 +18,10 @@ namespace Autodesk.Revit.DB
         {
             Width = width;
             Function = function;
-            MaterialId = materialId;
         }
 
         public double Width { get; set; }
         public MaterialFunctionAssignment Function { get; set; }
-        public ElementId MaterialId { get; set; }
-        public int LayerId { get; internal set; }
     }
 
     /// <summary>The layers of a wall type, listed from the exterior to the interior side.</summary>
@@ -41,15 +32,11 @@ namespace Autodesk.Revit.DB
         private CompoundStructure(IList<CompoundStructureLayer> layers)
         {
             _layers = layers.ToList();
-            for (int i = 0; i < _layers.Count; i++)
-                _layers[i].LayerId = i;
         }
 
         public static CompoundStructure CreateSimpleCompoundStructure(IList<CompoundStructureLayer> layers) => new CompoundStructure(layers);
 
         public IList<CompoundStructureLayer> GetLayers() => _layers.ToList();
-
-        public double GetWidth() => _layers.Sum(l => l.Width);
     }
 
     public partial class HostObjAttributes

@@ -11,8 +11,6 @@ namespace Autodesk.Revit.DB
         public static readonly ElementId InvalidElementId = new ElementId(-1L);
 
         public ElementId(long value) { Value = value; }
-        public ElementId(int value) : this((long)value) { }
-        public ElementId(BuiltInCategory category) : this((long)category) { }
 
         public long Value { get; }
 
@@ -28,7 +26,6 @@ namespace Autodesk.Revit.DB
     /// <summary>Revit's own numbers for the categories the code names.</summary>
     public enum BuiltInCategory : long
     {
-        INVALID = -1,
         OST_Walls = -2000011,
         OST_GenericModel = -2000151,
         OST_StructuralFraming = -2001320,
@@ -41,12 +38,10 @@ namespace Autodesk.Revit.DB
     {
         public Category(BuiltInCategory category, string name)
         {
-            Id = new ElementId(category);
             Name = name;
             BuiltInCategory = category;
         }
 
-        public ElementId Id { get; }
         public string Name { get; }
         public BuiltInCategory BuiltInCategory { get; }
     }
@@ -69,15 +64,13 @@ namespace Autodesk.Revit.DB
     {
         private object _value;
 
-        public Parameter(Element element, string name, StorageType storageType, bool isReadOnly = false)
+        public Parameter(string name, StorageType storageType, bool isReadOnly = false)
         {
-            Element = element;
             Definition = new Definition { Name = name };
             StorageType = storageType;
             IsReadOnly = isReadOnly;
         }
 
-        public Element Element { get; }
         public Definition Definition { get; }
         public StorageType StorageType { get; }
         public bool IsReadOnly { get; }
@@ -153,7 +146,7 @@ namespace Autodesk.Revit.DB
         /// <summary>Adds a parameter to the element (a stand-in helper for the code that creates elements).</summary>
         public Parameter AddParameter(string name, StorageType storageType, object value = null, bool isReadOnly = false)
         {
-            var parameter = new Parameter(this, name, storageType);
+            var parameter = new Parameter(name, storageType);
             switch (value)
             {
                 case string s: parameter.Set(s); break;
@@ -161,7 +154,7 @@ namespace Autodesk.Revit.DB
                 case double d: parameter.Set(d); break;
                 case ElementId id: parameter.Set(id); break;
             }
-            var stored = isReadOnly ? new Parameter(this, name, storageType, true) : parameter;
+            var stored = isReadOnly ? new Parameter(name, storageType, true) : parameter;
             if (isReadOnly)
                 stored.CopyValueFrom(parameter);
             _parameters.Add(stored);
@@ -192,10 +185,8 @@ namespace Autodesk.Revit.DB
 
     public enum WallKind
     {
-        Unknown = -1,
         Basic = 0,
         Curtain = 1,
-        Stacked = 2,
     }
 
     public partial class WallType : HostObjAttributes
@@ -259,7 +250,6 @@ namespace Autodesk.Revit.DB
             Create = new Creation.Document(this);
         }
 
-        public string Title { get; set; } = "Project1";
         public Creation.Document Create { get; }
         public ProjectInfo ProjectInformation { get; set; }
 
@@ -273,13 +263,6 @@ namespace Autodesk.Revit.DB
 
         public Element GetElement(ElementId id) => id == null ? null : _elements.FirstOrDefault(e => e.Id == id);
         public Element GetElement(string uniqueId) => _elements.FirstOrDefault(e => e.UniqueId == uniqueId);
-        public Element GetElement(Reference reference) => reference?.Element;
-
-        public ICollection<ElementId> Delete(ElementId id)
-        {
-            _elements.RemoveAll(e => e.Id == id);
-            return new List<ElementId> { id };
-        }
     }
 
     public partial class FilteredElementCollector : IEnumerable<Element>
@@ -299,12 +282,6 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector OfClass(Type type)
         {
             _elements = _elements.Where(type.IsInstanceOfType);
-            return this;
-        }
-
-        public FilteredElementCollector OfCategory(BuiltInCategory category)
-        {
-            _elements = _elements.Where(e => e.Category?.BuiltInCategory == category);
             return this;
         }
 
@@ -330,7 +307,6 @@ namespace Autodesk.Revit.DB
         }
 
         public Element Element { get; }
-        public ElementId ElementId => Element?.Id;
 
         /// <summary>The end of a curve this reference stands for, or -1 for the whole element.</summary>
         public int EndIndex { get; }
@@ -342,7 +318,6 @@ namespace Autodesk.Revit.DB
 
         public int Size => _references.Count;
         public void Append(Reference reference) => _references.Add(reference);
-        public void Clear() => _references.Clear();
         public IEnumerator<Reference> GetEnumerator() => _references.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -385,9 +360,7 @@ namespace Autodesk.Revit.DB
 
     public enum TransactionStatus
     {
-        Uninitialized = 0,
         Started = 1,
-        RolledBack = 2,
         Committed = 3,
     }
 }
@@ -453,13 +426,7 @@ namespace Autodesk.Revit.DB.Structure
     /// <summary>Revit's own numbers.</summary>
     public enum StructuralMaterialType
     {
-        Undefined = 0,
         Steel = 1,
-        Concrete = 2,
         Wood = 3,
-        Other = 4,
-        PrecastConcrete = 5,
-        Generic = 6,
-        Aluminum = 7,
     }
 }

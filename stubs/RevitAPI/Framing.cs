@@ -10,17 +10,7 @@ namespace Autodesk.Revit.DB
     public enum FamilyInstanceReferenceType
     {
         Left = 0,
-        CenterLeftRight = 1,
         Right = 2,
-        Front = 3,
-        CenterFrontBack = 4,
-        Back = 5,
-        Bottom = 6,
-        CenterElevation = 7,
-        Top = 8,
-        NotAReference = 9,
-        StrongReference = 10,
-        WeakReference = 11,
     }
 
     public partial class FamilyInstance
@@ -51,7 +41,7 @@ namespace Autodesk.Revit.DB
             copy.Category = Category;
             foreach (Parameter parameter in Parameters)
             {
-                var copied = new Parameter(copy, parameter.Definition.Name, parameter.StorageType, parameter.IsReadOnly) { GUID = parameter.GUID };
+                var copied = new Parameter(parameter.Definition.Name, parameter.StorageType, parameter.IsReadOnly) { GUID = parameter.GUID };
                 copied.CopyValueFrom(parameter);
                 copy.Parameters.Add(copied);
             }

@@ -12,8 +12,6 @@ namespace Autodesk.Revit.DB
         public static readonly XYZ BasisY = new XYZ(0, 1, 0);
         public static readonly XYZ BasisZ = new XYZ(0, 0, 1);
 
-        public XYZ() : this(0, 0, 0) { }
-
         public XYZ(double x, double y, double z)
         {
             X = x;
@@ -29,10 +27,8 @@ namespace Autodesk.Revit.DB
         public static XYZ operator -(XYZ a, XYZ b) => new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static XYZ operator -(XYZ a) => new XYZ(-a.X, -a.Y, -a.Z);
         public static XYZ operator *(XYZ a, double d) => new XYZ(a.X * d, a.Y * d, a.Z * d);
-        public static XYZ operator *(double d, XYZ a) => a * d;
         public static XYZ operator /(XYZ a, double d) => new XYZ(a.X / d, a.Y / d, a.Z / d);
 
-        public XYZ Add(XYZ other) => this + other;
         public XYZ Negate() => -this;
         public double GetLength() => Math.Sqrt(X * X + Y * Y + Z * Z);
         public double DistanceTo(XYZ other) => (this - other).GetLength();
@@ -107,14 +103,6 @@ namespace Autodesk.Revit.DB
 
         public override Curve CreateTransformed(Transform transform) =>
             new Line(transform.OfPoint(_ends[0]), transform.OfPoint(_ends[1]), IsBound) { Reference = Reference };
-
-        public XYZ Project(XYZ point)
-        {
-            double t = (point - Origin).DotProduct(Direction);
-            if (IsBound)
-                t = Math.Max(0, Math.Min(Length, t));
-            return Origin + Direction * t;
-        }
     }
 
     public partial class CurveLoop : IEnumerable<Curve>
@@ -154,22 +142,6 @@ namespace Autodesk.Revit.DB
 
         public XYZ OfVector(XYZ v) => BasisX * v.X + BasisY * v.Y + BasisZ * v.Z;
         public XYZ OfPoint(XYZ p) => Origin + OfVector(p);
-
-        public Transform Inverse
-        {
-            get
-            {
-                // The basis is orthonormal here, so its inverse is its transpose.
-                var inverse = new Transform
-                {
-                    BasisX = new XYZ(BasisX.X, BasisY.X, BasisZ.X),
-                    BasisY = new XYZ(BasisX.Y, BasisY.Y, BasisZ.Y),
-                    BasisZ = new XYZ(BasisX.Z, BasisY.Z, BasisZ.Z),
-                };
-                inverse.Origin = -inverse.OfVector(Origin);
-                return inverse;
-            }
-        }
     }
 
     public partial class BoundingBoxXYZ

@@ -42,7 +42,6 @@ namespace Autodesk.Revit.UI
     {
         Failed = -1,
         Succeeded = 0,
-        Cancelled = 1,
     }
 
     public partial class ExternalCommandData
@@ -75,7 +74,6 @@ namespace Autodesk.Revit.UI.Selection
     public interface ISelectionFilter
     {
         bool AllowElement(Element elem);
-        bool AllowReference(Reference reference, XYZ position);
     }
 }
 
@@ -84,26 +82,18 @@ namespace Autodesk.Revit.Attributes
     public enum TransactionMode
     {
         Manual = 1,
-        ReadOnly = 2,
     }
 
     [System.AttributeUsage(System.AttributeTargets.Class)]
     public sealed class TransactionAttribute : System.Attribute
     {
-        public TransactionAttribute(TransactionMode mode) { Mode = mode; }
-
-        public TransactionMode Mode { get; }
+        public TransactionAttribute(TransactionMode mode) { }
     }
 }
 
 namespace Autodesk.Revit.DB
 {
-    public partial class ElementSet : IEnumerable<Element>
+    public partial class ElementSet
     {
-        private readonly List<Element> _elements = new List<Element>();
-
-        public void Insert(Element element) => _elements.Add(element);
-        public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }
