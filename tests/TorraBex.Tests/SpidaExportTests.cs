@@ -146,6 +146,7 @@ namespace TorraBex.Tests
             {
                 var config = new ExportConfiguration { ConfigurationName = ExportConfigRepository.DefaultConfigurationName, Units = ExportUnits.Inches, RoundingPrecision = 0, ExportFolder = _folder };
                 config.FileNamingConfig.Prefix = "Project Number";
+                config.MarkingConfig.GetMarkingConfigForElementType(CNCElementType.Plate).MarkJoinedMembers = true;
                 config.Persist("");
                 DocumentContainer docH = CreateFramedWall();
                 docH.Doc.ProjectInformation = new ProjectInfo(docH.Doc);
@@ -165,6 +166,9 @@ namespace TorraBex.Tests
             Assert.Equal(new[] { "MEM,4,S1,2x4SPF,93,2,4,No2,93,1,P", "ECT,90,90,0,1", "ECT,90,90,0,2" }, Block(lines, "4,S1").Take(3));
             Assert.Equal(new[] { "MEM,6,B1,2x4SPF,96,2,4,No2,96,1,P", "ECT,77,90,0,1", "ECT,103,90,0,2" }, Block(lines, "6,B1").Take(3));
             Assert.DoesNotContain(Block(lines, "2,P1"), l => l.StartsWith("ECT"));
+            // Each plate marks the brace where its cut end's centre stands (25.92" and 46.84"), 1.54" wide along the plate.
+            Assert.Equal(new[] { "MRK,1,2,F,0,4,S1,,", "MRK,24,2,F,0,5,S2,,", "MRK,26,2,F,0,6,B1,," }, Block(lines, "2,P1").Where(l => l.StartsWith("MRK")));
+            Assert.Equal(new[] { "MRK,1,2,F,0,4,S1,,", "MRK,24,2,F,0,5,S2,,", "MRK,47,2,F,0,6,B1,," }, Block(lines, "3,P2").Where(l => l.StartsWith("MRK")));
         }
 
         [Fact]

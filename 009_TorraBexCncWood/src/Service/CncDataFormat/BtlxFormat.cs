@@ -154,17 +154,19 @@ namespace TorraBex.CncWood.Service.CncDataFormat
             if (!rule.MarkJoinedMembers)
                 return;
 
-            // A member joins this one where the centre of one of its ends lies on this one's table side or board top.
+            // A member joins this one where the centre of one of its end faces lies on this one's table side or board top;
+            // the mark is that face's extent along this one.
             ElementBP bp = element.BP;
             foreach (IParsedBeam other in beams.Where(b => b != element))
             {
                 for (int end = 0; end < 2; end++)
                 {
-                    XYZ local = bp.ToLocal(other.BP.Origin + other.BP.Axis * (other.BP.Length * end));
+                    List<XYZ> corners = Enumerable.Range(0, 4).Select(i => bp.ToLocal(other.BP.Corner(end, i / 2, i % 2))).ToList();
+                    XYZ local = (corners[0] + corners[3]) / 2;
                     if (local.X >= -PlaneExtensions.Tolerance && local.X <= bp.Length + PlaneExtensions.Tolerance
                         && Math.Abs(Math.Abs(local.Y) - bp.SideSize / 2) <= PlaneExtensions.Tolerance && Math.Abs(local.Z) <= bp.NormalSize / 2)
                     {
-                        double width = Math.Abs(other.BP.Side.DotProduct(bp.Axis)) * other.BP.SideSize + Math.Abs(other.BP.Normal.DotProduct(bp.Axis)) * other.BP.NormalSize;
+                        double width = corners.Max(c => c.X) - corners.Min(c => c.X);
                         part.Processings.Items.Add(new MarkingType { MarkingInfo = new MarkingInfo { Beam = other }, StartXLast = Mm(local.X), Width = Mm(width) });
                     }
                 }
