@@ -49,8 +49,8 @@ public class PointBasedFaceOrHostedFilterComboboxVm : ComboBoxVm<PointFaceOrHost
         AvailableItems = new ObservableCollection<DisplayModel<PointFaceOrHostBasedFilter>>()
         {
             new DisplayModel<PointFaceOrHostBasedFilter>(PointFaceOrHostBasedFilter.NONE.ToString(), Localization.GetString("globalCaptionAll"), PointFaceOrHostBasedFilter.NONE),
-            new DisplayModel<PointFaceOrHostBasedFilter>(PointFaceOrHostBasedFilter.HOSTOBJS.ToString(), Localization.GetString("globalCaptionOnlyFaceBased"), PointFaceOrHostBasedFilter.HOSTOBJS),
-            new DisplayModel<PointFaceOrHostBasedFilter>(PointFaceOrHostBasedFilter.FACEBASED.ToString(), Localization.GetString("globalCaptionOnlyHosted"), PointFaceOrHostBasedFilter.FACEBASED)
+            new DisplayModel<PointFaceOrHostBasedFilter>(PointFaceOrHostBasedFilter.HOSTOBJS.ToString(), Localization.GetString("globalCaptionOnlyHosted"), PointFaceOrHostBasedFilter.HOSTOBJS),
+            new DisplayModel<PointFaceOrHostBasedFilter>(PointFaceOrHostBasedFilter.FACEBASED.ToString(), Localization.GetString("globalCaptionOnlyFaceBased"), PointFaceOrHostBasedFilter.FACEBASED)
 
         };
     }

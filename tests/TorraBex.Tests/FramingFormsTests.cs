@@ -67,7 +67,7 @@ namespace TorraBex.Tests
         [InlineData("wall", "WallFraming", "Wall Framing", "Common_Settings.png", true, "OpeningFrame")]
         [InlineData("wall", "Nogging2", "Continuous Nogging", "Noging.png", true, "Bridging")]
         [InlineData("steelWall", "Nogging", "Nogging", "Bridging.png", true, "Bridging")]
-        [InlineData("floor", "WindowFraming", "Window Framing", "FloorFrame\\Window_Framing.png", true, "Floor" + TreeImages + "Window_Framing.png")]
+        [InlineData("floor", "WindowFraming", "Window Framing", "FloorFrame\\Window_Framing.png", true, "FloorWindowFraming")]
         [InlineData("floor", "DoorFraming", null, null, false, "FloorDoorFraming")]
         [InlineData("floor", "Nogging", null, "FloorFrame\\Noging.png", true, "FloorNogging")]
         [InlineData("floor", "Nogging2", null, "FloorFrame\\ContinuousNoging.png", true, "Bridging")]

@@ -131,6 +131,19 @@ namespace TorraBex.Tests
             Assert.Single(data.Items);
         }
 
+        [Fact]
+        public void A_command_info_value_changed_through_its_setter_is_announced_to_bindings()
+        {
+            var info = new CncCommandInfo();
+            var changed = new List<string>();
+            info.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            info.CommandLength = 2;
+            info.CommandCode = "SAW";
+
+            Assert.Equal(new[] { "CommandLength", "CommandCode" }, changed);
+        }
+
         [Theory]
         [InlineData(0, 0, 0, 10, 0, 0, true)]
         [InlineData(10, 0, 0, 0, 0, 0, true)]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -53,7 +54,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             {
                 // The parts are built by the BTLx pipeline for the Spida saw type, then filtered
                 // and renamed here. The cast to BtlxFormat assumes that factory returns one; if
-                // not, the null reference is swallowed by the catch below.
+                // not, the null reference is shown by the catch below.
                 ICncFormat cncFormat = CncFormatUtils.CreateMachineCncDataFormat(CncType.SpidaSawCSFormat, _fileNameAndFolderCachedProvider.ExportedHostType, DocH);
                 cncFormat.FormatDataForPersistance(parsedFrames);
                 var btlxFormat = cncFormat as BtlxFormat;
@@ -69,12 +70,12 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
                     JobsForPersistance.Add(job);
                 }
             }
-            catch  
+            catch (Exception ex)
             {
-                // ignored
+                MessageBoxUtilities.ShowMessage1(ex.ToString(), MessageBoxIcon.Error);
             }
 
-            // Any exception above is swallowed, so the result reports only whether at least one
+            // Any exception above is shown, then the result reports only whether at least one
             // job was collected, including jobs from earlier calls, since the list is never
             // cleared.
             return JobsForPersistance.Any();
@@ -129,8 +130,8 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
 
                                 wr.WriteLine($"APP,\"{_docH.UiApp.Application.VersionName} {_docH.UiApp.Application.VersionNumber}\"");
                                 // Date and time come from the local clock at write time, in
-                                // month/day/year and 24 hour form.
-                                wr.WriteLine("DTE," + DateTime.Now.ToString("MM/dd/yyyy") + "," + DateTime.Now.ToString("HH:mm"));
+                                // month/day/year and 24 hour form, with / and : whatever the culture.
+                                wr.WriteLine("DTE," + DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "," + DateTime.Now.ToString("HH:mm", CultureInfo.InvariantCulture));
                                 wr.WriteLine("COM,Spida Saw Format file");
                                 wr.WriteLine($"COM,PROJECTNUMBER: \"{job.ConfigApplied.ExportConfig.ObjectNumberValue}\"");
                                 wr.WriteLine($"COM,PROJECTNAME: \"{job.ConfigApplied.ExportConfig.ProjectNameValue}\"");
@@ -180,9 +181,9 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
                             }
                         }
                     }
-                    catch 
+                    catch (Exception ex)
                     {
-                        // ignored
+                        MessageBoxUtilities.ShowMessage1(ex.ToString(), MessageBoxIcon.Error);
                     }
                 }
                 else if (!string.IsNullOrWhiteSpace(folderPath) && !Directory.Exists(folderPath))
@@ -311,7 +312,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
         /// end farthest apart once projected onto the table side. Any failure, such as fewer than
         /// two points, falls back to the part length.
         /// </summary>
-        private double DefineFenceLength(BTLxXml.BTLx btlxJob, BTLxXml.PartType part)
+        private string DefineFenceLength(BTLxXml.BTLx btlxJob, BTLxXml.PartType part)
         {
             try
             {
@@ -339,7 +340,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
                              $"{0 /* Angle of Turn */}," +
                              $"{typeCnc}");
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBoxUtilities.ShowMessage1(ex.ToString(), MessageBoxIcon.Error); }
         }
 
         private void WriteTextTypeOperation(StreamWriter wr, BTLxXml.BTLx btlxJob, BTLxXml.PartType part, BTLxXml.TextType txt)
@@ -355,7 +356,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
                              $"{ConvertFromBtlxMillimiters(txt.TextHeight, btlxJob.ConfigApplied.GetRoundingPrecision(), btlxJob.ConfigApplied.GetExportUnits())}"
                 );
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBoxUtilities.ShowMessage1(ex.ToString(), MessageBoxIcon.Error); }
         }
 
         private void WriteMemberElevationViewPoints(StreamWriter wr, BTLxXml.BTLx btlxJob, BTLxXml.PartType part)
@@ -404,7 +405,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
                     }
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBoxUtilities.ShowMessage1(ex.ToString(), MessageBoxIcon.Error); }
         }
 
         private void WriteMemberElevationViewPointsSheathing(StreamWriter wr, BTLxXml.BTLx btlxJob, BTLxXml.PartType part)
@@ -438,6 +439,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             }
             catch (Exception ex)
             {
+                MessageBoxUtilities.ShowMessage1(ex.ToString(), MessageBoxIcon.Error);
             }
         }
 
@@ -465,6 +467,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             }
             catch (Exception ex)
             {
+                MessageBoxUtilities.ShowMessage1(ex.ToString(), MessageBoxIcon.Error);
             }
         }
 
@@ -486,6 +489,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             }
             catch (Exception ex)
             {
+                MessageBoxUtilities.ShowMessage1(ex.ToString(), MessageBoxIcon.Error);
             }
         }
 
@@ -512,6 +516,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             }
             catch (Exception ex)
             {
+                MessageBoxUtilities.ShowMessage1(ex.ToString(), MessageBoxIcon.Error);
             }
         }
 
@@ -528,44 +533,46 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             }
             catch (Exception ex)
             {
+                MessageBoxUtilities.ShowMessage1(ex.ToString(), MessageBoxIcon.Error);
             }
         }
 
         /// <summary>
         /// Converts Revit internal lengths, which are in feet, to inches or millimetres at the
-        /// given rounding.
+        /// given rounding, written with a point before the decimals whatever the culture, since
+        /// the file's fields are separated by commas.
         /// </summary>
-        private double ConvertFromApiLength(double val, int rounding, ExportUnits exportUnits)
+        private string ConvertFromApiLength(double val, int rounding, ExportUnits exportUnits)
         {
             if (exportUnits == ExportUnits.Inches)
-                return MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(val, _docH.CurrentProjectDocument, rounding);
+                return MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(val, _docH.CurrentProjectDocument, rounding).ToString(CultureInfo.InvariantCulture);
             else
-                return MyUnit.ConvertToMillimetersFromApiWithRoundingSpecified(val, _docH.CurrentProjectDocument, rounding);
+                return MyUnit.ConvertToMillimetersFromApiWithRoundingSpecified(val, _docH.CurrentProjectDocument, rounding).ToString(CultureInfo.InvariantCulture);
         }
 
-        private double ConvertFromBtlxMillimiters(double val, int rounding, ExportUnits exportUnits)
+        private string ConvertFromBtlxMillimiters(double val, int rounding, ExportUnits exportUnits)
         {
             // BTLx values are in millimetres. Dividing by 304.8 turns them into feet, the API
             // length unit, before converting to inches or millimetres at the given rounding.
-            // For example, 609.6 mm gives 2 ft, which becomes 24 in.
+            // For example, 609.6 mm gives 2 ft, which becomes 24 in. Written as ConvertFromApiLength writes.
             if (exportUnits != ExportUnits.Millimeters)
             {
                 //conversion from btlx internal units (millimeters) to feets
-                return MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(val / 304.8, _docH.CurrentProjectDocument, rounding);
+                return MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(val / 304.8, _docH.CurrentProjectDocument, rounding).ToString(CultureInfo.InvariantCulture);
             }
             else
             {
-                return MyUnit.ConvertToMillimetersFromApiWithRoundingSpecified(val / 304.8, _docH.CurrentProjectDocument, rounding);
+                return MyUnit.ConvertToMillimetersFromApiWithRoundingSpecified(val / 304.8, _docH.CurrentProjectDocument, rounding).ToString(CultureInfo.InvariantCulture);
             }
         }
 
         /// <summary>
         /// Angles are passed through unchanged, so they are written in whatever unit the BTLx data
-        /// holds.
+        /// holds, with a point before the decimals whatever the culture.
         /// </summary>
-        private double ConvertToDegrees(double angle)
+        private string ConvertToDegrees(double angle)
         {
-            return angle;
+            return angle.ToString(CultureInfo.InvariantCulture);
         }
     }
 }

@@ -194,7 +194,7 @@ namespace TorraBex.CncWood.UI.Configuration.MainExportConfiguration.Controllers
 
                 }
             }
-            catch { }
+            catch (Exception ex) { MessageBoxUtilities.ShowMessage1(ex.Message, MessageBoxIcon.Error); }
         }
 
         public void btDelete_Click(object sender, RoutedEventArgs e)
@@ -266,7 +266,12 @@ namespace TorraBex.CncWood.UI.Configuration.MainExportConfiguration.Controllers
                     else { btSaveAsA_Click(sender, e); }
                 }
             }
-            catch { }
+            // From the Save button a failed save is shown here; SaveAndSetDefaultConfig passes a
+            // null sender and shows it itself.
+            catch (Exception ex) when (sender != null)
+            {
+                MessageBoxUtilities.ShowMessage1(ex.Message, MessageBoxIcon.Error);
+            }
         }
 
         public void Reload(bool refreshForm = true)
@@ -440,7 +445,7 @@ namespace TorraBex.CncWood.UI.Configuration.MainExportConfiguration.Controllers
                 _repository.DefaultConfigInfo.ConfigurationName = GetCurentConfig().ConfigurationName;
                 _repository.DefaultConfigInfo.Persist();
             }
-            catch { }
+            catch (Exception ex) { MessageBoxUtilities.ShowMessage1(ex.Message, MessageBoxIcon.Error); }
         }
 
         public MainExportConfigTreeWindowVM GetCurentConfigVM()
@@ -452,13 +457,17 @@ namespace TorraBex.CncWood.UI.Configuration.MainExportConfiguration.Controllers
         {
             try
             {
-                // Calling with null sender and args is fine because btSave_Click uses them only to
-                // pass on to Save As. Always returns true, even when saving throws.
+                // With a null sender btSave_Click passes a failed save on to the catch below; the
+                // args are used only to pass on to Save As.
                 btSave_Click(null, null);
                 PersistDefault();
+                return true;
             }
-            catch { }
-            return true;
+            catch (Exception ex)
+            {
+                MessageBoxUtilities.ShowMessage1(ex.Message, MessageBoxIcon.Error);
+                return false;
+            }
         }
 
         /// <summary>

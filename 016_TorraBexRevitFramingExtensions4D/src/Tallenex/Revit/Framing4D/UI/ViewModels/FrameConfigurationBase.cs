@@ -10,6 +10,7 @@ using System.Xml.Serialization;
 using TorraBex.Revit.FramingExtensions4D;
 using Config = TorraBex.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
 using Ac.Mui;
+using TorraBex.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs;
 
 namespace Tallenex.Revit.Framing4D.UI.ViewModels
 {
@@ -153,12 +154,24 @@ namespace Tallenex.Revit.Framing4D.UI.ViewModels
 
 
             // The preview is rendered at 256×256 and scaled down to 32×32 for the bitmap source.
-            // If no image comes back, PreviewImage stays null.
+            // If no image comes back, PreviewImage stays null. The bitmap source keeps its own
+            // copy, so the drawing bitmap and its GDI handle are released here.
             System.Drawing.Bitmap img = frameHostType.GetPreviewImage(new System.Drawing.Size(256, 256));
 
             if (img != null)
-                PreviewImage = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(img.GetHbitmap(),
-                    IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromWidthAndHeight(32, 32));
+                using (img)
+                {
+                    IntPtr hBitmap = img.GetHbitmap();
+                    try
+                    {
+                        PreviewImage = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap,
+                            IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromWidthAndHeight(32, 32));
+                    }
+                    finally
+                    {
+                        PointSideFacesTab.DeleteObject(hBitmap);
+                    }
+                }
         }
 
 
