@@ -1008,8 +1008,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
                                 // These five tabs keep their names, and none of their parameters
                                 // are renamed.
                                 if (i.TAG == "DetailsOnHorElements" || i.TAG == "VerHoleElements" || i.TAG == "DetailsOnStud" || i.TAG == ("AdditionalDetails") || i.TAG == ("HorAdditionalElements")) continue;
-                                var currIRuleParamProvider = i.RuleParamProvider;
-                                foreach (IRuleParameterExtendedProvider rp in currIRuleParamProvider)
+                                foreach (IRuleParameterExtendedProvider rp in i.RuleParamProvider)
                                 {
                                     // This continue also skips the nested opening pass below, so
                                     // nothing under a CustomDisplayName parameter is renamed.
@@ -1043,12 +1042,9 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
                                         case DoubleTabOpeningRuleParameterProviderBase openingInfo:
                                             try
                                             {
-                                                var p = openingInfo;
-
-                                                foreach (RuleParameterExtended rr in p.RuleParameters)
+                                                foreach (RuleParameterExtended rr in openingInfo.RuleParameters)
                                                 {
-                                                    var obj = rr.ValueObject;
-                                                    if (obj is ObservableCollectionEx<IRuleParameterExtendedProvider> coll)
+                                                    if (rr.ValueObject is ObservableCollectionEx<IRuleParameterExtendedProvider> coll)
                                                         foreach (IRuleParameterExtendedProvider rp1 in coll)
                                                             if (rp1 != null && rp1.TAG != "CustomHeaderSill" && rp1.TAG != "CustomDisplayName")
                                                             {
