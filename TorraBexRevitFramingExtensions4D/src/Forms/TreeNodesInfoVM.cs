@@ -996,19 +996,19 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
             {
                 if (treeTabs != null)
                 {
-                    foreach (var i in treeTabs)
+                    foreach (var tab in treeTabs)
                     {
                         // Each tab has its own try, so a failing tab leaves the others renamed.
                         // Null entries are skipped by the null check below.
                         try
                         {
 
-                            if (i?.RuleParamProvider != null)
+                            if (tab?.RuleParamProvider != null)
                             {
                                 // These five tabs keep their names, and none of their parameters
                                 // are renamed.
-                                if (i.TAG == "DetailsOnHorElements" || i.TAG == "VerHoleElements" || i.TAG == "DetailsOnStud" || i.TAG == ("AdditionalDetails") || i.TAG == ("HorAdditionalElements")) continue;
-                                foreach (IRuleParameterExtendedProvider rp in i.RuleParamProvider)
+                                if (tab.TAG == "DetailsOnHorElements" || tab.TAG == "VerHoleElements" || tab.TAG == "DetailsOnStud" || tab.TAG == ("AdditionalDetails") || tab.TAG == ("HorAdditionalElements")) continue;
+                                foreach (IRuleParameterExtendedProvider rp in tab.RuleParamProvider)
                                 {
                                     // This continue also skips the nested opening pass below, so
                                     // nothing under a CustomDisplayName parameter is renamed.
@@ -1042,9 +1042,9 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
                                         case DoubleTabOpeningRuleParameterProviderBase openingInfo:
                                             try
                                             {
-                                                foreach (RuleParameterExtended rr in openingInfo.RuleParameters)
+                                                foreach (RuleParameterExtended parameter in openingInfo.RuleParameters)
                                                 {
-                                                    if (rr.ValueObject is ObservableCollectionEx<IRuleParameterExtendedProvider> coll)
+                                                    if (parameter.ValueObject is ObservableCollectionEx<IRuleParameterExtendedProvider> coll)
                                                         foreach (IRuleParameterExtendedProvider rp1 in coll)
                                                             if (rp1 != null && rp1.TAG != "CustomHeaderSill" && rp1.TAG != "CustomDisplayName")
                                                             {
