@@ -99,7 +99,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
                 .Build();
         }
 
-        public void AddTab(TreeViewTabProviderWithAddRemove tabsProvider)
+        public void AddTab(TreeViewTabProviderWithAddRemove tab)
         {
             try
             {
@@ -117,7 +117,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
 
                 // The new config is a copy of the clicked tab's data. If the clone returns null,
                 // nothing is added.
-                var newData = (tabsProvider.Data as SheetingTrimmingConfig).CloneXML();
+                var newData = (tab.Data as SheetingTrimmingConfig).CloneXML();
                 if (newData == null)
                 {
                     return;
@@ -142,7 +142,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
             }
         }
 
-        public void RemoveTab(TreeViewTabProviderWithAddRemove tabsProvider)
+        public void RemoveTab(TreeViewTabProviderWithAddRemove tab)
         {
             try
             {
@@ -159,13 +159,13 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
                     return;
                 }
 
-                _config.ConfigItems.Remove(tabsProvider.Data as SheetingTrimmingConfig);
+                _config.ConfigItems.Remove(tab.Data as SheetingTrimmingConfig);
 
                 // The index is read before removal so a neighbour can be selected afterwards.
                 // Removing index 3 selects 2; removing index 0 selects the tab that moves into 0.
-                var currentIndex = nodeData.TabsProvider.IndexOf(tabsProvider);
+                var currentIndex = nodeData.TabsProvider.IndexOf(tab);
 
-                nodeData.TabsProvider.Remove(tabsProvider);
+                nodeData.TabsProvider.Remove(tab);
 
                 _mainView.tc.ItemsSource = nodeData.TabsProvider;
                 _mainView.tc.SelectedIndex = (currentIndex > 0) ? currentIndex - 1 : currentIndex;
