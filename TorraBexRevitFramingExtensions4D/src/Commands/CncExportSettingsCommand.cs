@@ -59,7 +59,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Commands
             List<TreeViewNodeProvider> nodes = CreateCncNodes();
             nodes.Add(SheathingTrimmingTreeNodeBuilder.ForTreeConfigMainWindow(window)
                 .UsingVisibilitySettings(new AdvancedExportSettingsVisibility())
-                .SetTabImageBasePath(TreeImagesPath)
+                .SetTreeImagesBasePath(TreeImagesPath)
                 .ForConfiguration(trimming)
                 .UsingTabBuilder(AddRemoveConfigurationTabBuilder.InitNew())
                 .Provide());

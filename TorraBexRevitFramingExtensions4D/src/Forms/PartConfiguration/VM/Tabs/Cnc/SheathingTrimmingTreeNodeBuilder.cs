@@ -49,7 +49,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
         /// Provide appends the image file name directly to this path, so the path must end with its
         /// separator.
         /// </summary>
-        public SheathingTrimmingTreeNodeBuilder SetTabImageBasePath(string treeImagesBasePath)
+        public SheathingTrimmingTreeNodeBuilder SetTreeImagesBasePath(string treeImagesBasePath)
         {
             this._treeImagesBasePath = treeImagesBasePath;
             return this;
