@@ -5,7 +5,7 @@ public class VisibilityVM : INotifyPropertyChanged
 {
     private bool _back;
     private bool _front = true;
-    private bool _isMainGeomentryFrontEnabled = true;
+    private bool _isMainGeomentryFrontReadOnly = true;
     private bool _side = true;
 
 
@@ -69,10 +69,10 @@ public class VisibilityVM : INotifyPropertyChanged
     [XmlIgnore]
     public bool IsMainGeomentryFrontReadOnly
     {
-        get { return _isMainGeomentryFrontEnabled; }
+        get { return _isMainGeomentryFrontReadOnly; }
         set
         {
-            _isMainGeomentryFrontEnabled = value; 
+            _isMainGeomentryFrontReadOnly = value; 
             OnPropertyChanged(nameof(IsMainGeomentryFrontReadOnly));
         }
     }
