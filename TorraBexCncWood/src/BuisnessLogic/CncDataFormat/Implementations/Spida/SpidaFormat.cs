@@ -449,11 +449,11 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             {
                 BTLxXml.PartType partBeam = null;
 
-                if (txt.MarkingInfo != null && txt.MarkingInfo.Beam != null && ((IParsedElement)txt.MarkingInfo.Beam).E != null)
+                if (txt.MarkingInfo != null && txt.MarkingInfo.Beam != null && txt.MarkingInfo.Beam.E != null)
                 {
                     // Matches the marked beam by its element UniqueId. When no part matches, the
                     // member id and designation fields are left empty.
-                    partBeam = btlxJob.Project.Parts.Part.Find(x => x.ParsedBeam?.ParsedBeam?.E?.UniqueId == ((IParsedElement)txt.MarkingInfo.Beam)?.E?.UniqueId);
+                    partBeam = btlxJob.Project.Parts.Part.Find(x => x.ParsedBeam?.ParsedBeam?.E?.UniqueId == txt.MarkingInfo.Beam?.E?.UniqueId);
                 }
 
                 wr.WriteLine($"         MRK,"
@@ -478,7 +478,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
                 // Y is recomputed as the distance from the fence side to the insertion point in
                 // millimetres to 2 places. This overwrites the drilling's stored StartY before it
                 // is converted for output.
-                double distance = ((IParsedElement)part.ParsedBeam.ParsedBeam).BP.FenceSide.DistanceTo(drill.ProcessedCut.InsertionPoint);
+                double distance = part.ParsedBeam.ParsedBeam.BP.FenceSide.DistanceTo(drill.ProcessedCut.InsertionPoint);
                 drill.StartY = MyUnit.ConvertToMillimetersFromApiWithRoundingSpecified(distance, _docH.CurrentProjectDocument, 2);
 
                 wr.WriteLine($"         HCD,"
@@ -497,7 +497,7 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
         {
             try
             {
-                double distance = ((IParsedElement)part.ParsedBeam.ParsedBeam).BP.FenceSide.DistanceTo(housing.ProcessedCut.InsertionPoint);
+                double distance = part.ParsedBeam.ParsedBeam.BP.FenceSide.DistanceTo(housing.ProcessedCut.InsertionPoint);
 
                 // Same as for drillings: StartY is replaced by the fence side distance and kept on
                 // the housing object.
