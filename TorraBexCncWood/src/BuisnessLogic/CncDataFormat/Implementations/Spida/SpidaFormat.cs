@@ -443,22 +443,22 @@ namespace TorraBex.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             }
         }
 
-        private void WriteMarkingLabelTypeOperation(StreamWriter wr, BTLxXml.BTLx btlxJob, BTLxXml.PartType part, BTLxXml.MarkingType txt, int panelId)
+        private void WriteMarkingLabelTypeOperation(StreamWriter wr, BTLxXml.BTLx btlxJob, BTLxXml.PartType part, BTLxXml.MarkingType marking, int panelId)
         {
             try
             {
                 BTLxXml.PartType partBeam = null;
 
-                if (txt.MarkingInfo != null && txt.MarkingInfo.Beam != null && txt.MarkingInfo.Beam.E != null)
+                if (marking.MarkingInfo != null && marking.MarkingInfo.Beam != null && marking.MarkingInfo.Beam.E != null)
                 {
                     // Matches the marked beam by its element UniqueId. When no part matches, the
                     // member id and designation fields are left empty.
-                    partBeam = btlxJob.Project.Parts.Part.Find(x => x.ParsedBeam?.ParsedBeam?.E?.UniqueId == txt.MarkingInfo.Beam?.E?.UniqueId);
+                    partBeam = btlxJob.Project.Parts.Part.Find(x => x.ParsedBeam?.ParsedBeam?.E?.UniqueId == marking.MarkingInfo.Beam?.E?.UniqueId);
                 }
 
                 wr.WriteLine($"         MRK,"
-                             + $"{ConvertFromBtlxMillimiters(txt.StartXLast, btlxJob.ConfigApplied.GetRoundingPrecision(), btlxJob.ConfigApplied.GetExportUnits())}," //X centre point
-                             + $"{ConvertFromBtlxMillimiters(txt.Width, btlxJob.ConfigApplied.GetRoundingPrecision(), btlxJob.ConfigApplied.GetExportUnits())}," //width
+                             + $"{ConvertFromBtlxMillimiters(marking.StartXLast, btlxJob.ConfigApplied.GetRoundingPrecision(), btlxJob.ConfigApplied.GetExportUnits())}," //X centre point
+                             + $"{ConvertFromBtlxMillimiters(marking.Width, btlxJob.ConfigApplied.GetRoundingPrecision(), btlxJob.ConfigApplied.GetExportUnits())}," //width
                              + $"F,"
                              + $"{panelId}," //panel ID
                              + $"{partBeam?.UID}," //Member ID
