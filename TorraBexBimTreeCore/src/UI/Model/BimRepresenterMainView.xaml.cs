@@ -41,9 +41,9 @@ namespace TorraBex.BimTreeCore.UI.Model
             vm.CloseView(true);
         }
 
-        private void CloseView(bool b)
+        private void CloseView(bool result)
         {
-            DialogResult = b;
+            DialogResult = result;
             ((BimRepresenterModel) DataContext).Close -= CloseView;
             Close();
         }
