@@ -20,14 +20,14 @@ public class SchemaFactory : IFactory<Schema, Guid>
     
     public Schema Create<T>(Guid id)
     {
-        SchemaBuilder b = new SchemaBuilder(id);
+        SchemaBuilder builder = new SchemaBuilder(id);
         // Any add-in may read and write.
-        b.SetReadAccessLevel(AccessLevel.Public);
-        b.SetWriteAccessLevel(AccessLevel.Public);
-        b.SetSchemaName(_name);
+        builder.SetReadAccessLevel(AccessLevel.Public);
+        builder.SetWriteAccessLevel(AccessLevel.Public);
+        builder.SetSchemaName(_name);
         // One map field, Guid keys to T values.
-        b.AddMapField("name", typeof(Guid), typeof(T));
-        return b.Finish();
+        builder.AddMapField("name", typeof(Guid), typeof(T));
+        return builder.Finish();
     }
 }
 }
