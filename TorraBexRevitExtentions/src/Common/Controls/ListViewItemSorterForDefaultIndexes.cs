@@ -8,11 +8,11 @@ namespace TorraBex.Revit.Extentions.Common.Controls
 {
     public class ListViewItemSorterForDefaultIndexes : IComparer<ListViewFieldsOrderListClass>
     {
-        public int Compare(ListViewFieldsOrderListClass index1, ListViewFieldsOrderListClass index2)
+        public int Compare(ListViewFieldsOrderListClass item1, ListViewFieldsOrderListClass item2)
         {
             // Ascending by defaultIndex alone, restoring original order; currentIndex and check
             // play no part.
-            return index1.defaultIndex.CompareTo(index2.defaultIndex);
+            return item1.defaultIndex.CompareTo(item2.defaultIndex);
         }
     }
 }
