@@ -45,8 +45,7 @@ public class NotifyDataErrorInfoBase : BindableBase, INotifyDataErrorInfo
         }
 
         // The stored list itself is returned, so later changes to it show through.
-        IEnumerable<string> obj = Errors[propertyName];
-        return obj;
+        return Errors[propertyName];
     }
 
     /// <summary>
