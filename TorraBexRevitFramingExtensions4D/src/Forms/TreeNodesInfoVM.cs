@@ -327,7 +327,6 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
             r.Nogging.PreviewResourceImage = prefix + r.Nogging.PreviewResourceImage;
             r.Nogging2.PreviewResourceImage = prefix + r.Nogging2.PreviewResourceImage;
             r.VerticalNogging.PreviewResourceImage = prefix + r.VerticalNogging.PreviewResourceImage;
-            r.Brace.PreviewResourceImage = r.Brace.PreviewResourceImage;
             return r;
         }
 
@@ -387,7 +386,6 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
             r.Nogging.PreviewResourceImage = prefix + r.Nogging.PreviewResourceImage;
             r.Nogging2.PreviewResourceImage = prefix + r.Nogging2.PreviewResourceImage;
             r.VerticalNogging.PreviewResourceImage = prefix + r.VerticalNogging.PreviewResourceImage;
-            r.Brace.PreviewResourceImage = r.Brace.PreviewResourceImage;
             return r;
         }
         /// <summary>
@@ -399,12 +397,12 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
             var r = new TreeNodesInfoVM(FrameHostType.WallFrame);
             r.Ct = Config.ConfigurationType.WoodLog;
             r.CommonSettings.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Log\\Common_Settings.png";
-            r.CommonSettings.PreviewResourceImage = "LogWallFrame"; ;
+            r.CommonSettings.PreviewResourceImage = "LogWallFrame";
             r.WallFraming.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Log\\Wall_Framing.png";
             r.WindowFraming.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Log\\Window_Framing.png";
-            r.WindowFraming.PreviewResourceImage = "LogOpeningFrame"; ;
+            r.WindowFraming.PreviewResourceImage = "LogOpeningFrame";
             r.DoorFraming.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Log\\Door_Framing.png";
-            r.DoorFraming.PreviewResourceImage = "LogOpeningFrame"; ;
+            r.DoorFraming.PreviewResourceImage = "LogOpeningFrame";
             r.OpeningFraming.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Log\\Opening_Framing.png";
             r.OpeningFraming.PreviewResourceImage = "LogOpeningFrame";
             r.LConnection.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Log\\L_Connections.png";
@@ -416,7 +414,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
             r.Nogging.PreviewResourceImage = "LogOpeningFrame";
             r.Nogging.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Log\\Noging.png";
 
-            r.Nogging2.PreviewResourceImage = "LogOpeningFrame"; ;
+            r.Nogging2.PreviewResourceImage = "LogOpeningFrame";
             r.Nogging2.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Log\\Noging.png";
             r.VerticalNogging.PreviewResourceImage = "LogOpeningFrame";
             r.VerticalNogging.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Log\\SecondaryNoging.png";
@@ -437,10 +435,10 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
             r.DetailsOnHorElements.IsVisible = false;
             // Replaces the LogOpeningFrame preview given to doors earlier in this method.
             r.DoorFraming.PreviewResourceImage = "LogWallFraming_Bottom_Plate_Cut";
-            r.LConnection.PreviewResourceImage = "LogOpeningFrame"; ;
-            r.TConnection.PreviewResourceImage = "LogOpeningFrame"; ;
-            r.FConnection.PreviewResourceImage = "LogOpeningFrame"; ;
-            r.VConnection.PreviewResourceImage = "LogOpeningFrame"; ;
+            r.LConnection.PreviewResourceImage = "LogOpeningFrame";
+            r.TConnection.PreviewResourceImage = "LogOpeningFrame";
+            r.FConnection.PreviewResourceImage = "LogOpeningFrame";
+            r.VConnection.PreviewResourceImage = "LogOpeningFrame";
             // Replaces the Log\Noging.png icon set above with the shared Tree\Noging.png.
             r.Nogging2.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Noging.png";
             return r;
@@ -505,7 +503,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
             r.TConnection.PreviewResourceImage = "VerticalSidingOpeningFrame";
             r.DoorFraming.PreviewResourceImage = "VerticalSidingWallFraming_Bottom_Plate_Cut";
             r.Nogging2.ResourceImage = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Noging.png";
-            r.Nogging.PreviewResourceImage = "LogOpeningFrame"; ;
+            r.Nogging.PreviewResourceImage = "LogOpeningFrame";
             r.Nogging2.PreviewResourceImage = "LogOpeningFrame";
             r.VerticalNogging.ResourceImage =
                 "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\VerticalSiding\\Noging.png";
@@ -527,7 +525,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
             // does not touch keeps its log icon, preview and visibility.
             var r = GetLogInfo(ft);
             r.Ct = Config.ConfigurationType.Siding;
-            r.CommonSettings.PreviewResourceImage = "SidingWallFrame"; ;
+            r.CommonSettings.PreviewResourceImage = "SidingWallFrame";
             r.Nogging.DisplayName = FramingLocalizationUtils.GetString("enumFrameLayerTypeSiding", "Horizontal Siding");
             r.VerticalNogging.DisplayName = FramingLocalizationUtils.GetString("globalCaptionVerticalSiding");
             if (ft != FrameHostType.WallFrame)
@@ -536,15 +534,15 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
                 if (ft == FrameHostType.RoofFrame) prefix = "Roof";
                 r.CommonSettings.ResourceImage =
                     $"pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\{prefix}_Flooring\\Common_Settings.png";
-                r.CommonSettings.PreviewResourceImage = "FlooringWallFrame"; ;
+                r.CommonSettings.PreviewResourceImage = "FlooringWallFrame";
                 r.WallFraming.ResourceImage =
                     $"pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\{prefix}_Flooring\\Wall_Framing.png";
                 r.WindowFraming.ResourceImage =
                     $"pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\{prefix}_Flooring\\Window_Framing.png";
-                r.WindowFraming.PreviewResourceImage = "LogOpeningFrame"; ;
+                r.WindowFraming.PreviewResourceImage = "LogOpeningFrame";
                 r.DoorFraming.ResourceImage =
                     $"pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\{prefix}_Flooring\\Door_Framing.png";
-                r.DoorFraming.PreviewResourceImage = "LogOpeningFrame"; ;
+                r.DoorFraming.PreviewResourceImage = "LogOpeningFrame";
                 r.OpeningFraming.ResourceImage =
                     $"pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\{prefix}_Flooring\\Opening_Framing.png";
                 r.OpeningFraming.PreviewResourceImage = "LogOpeningFrame";
@@ -564,7 +562,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
                 r.Nogging.ResourceImage =
                     $"pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\{prefix}_Flooring\\Common_Settings.png";
 
-                r.Nogging2.PreviewResourceImage = "LogOpeningFrame"; ;
+                r.Nogging2.PreviewResourceImage = "LogOpeningFrame";
                 r.Nogging2.ResourceImage =
                     $"pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\{prefix}_Flooring\\Common_Settings.png";
                 r.VerticalNogging.PreviewResourceImage = "LogOpeningFrame";
@@ -607,9 +605,9 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
                 r.VerticalNogging.ResourceImage =
                     "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\VerticalSiding\\VerticalNoging.png";
                 r.DoorFraming.PreviewResourceImage = "LogWallFraming_Bottom_Plate_Cut";
-                r.LConnection.PreviewResourceImage = "LogOpeningFrame"; ;
-                r.TConnection.PreviewResourceImage = "LogOpeningFrame"; ;
-                r.FConnection.PreviewResourceImage = "LogOpeningFrame"; ;
+                r.LConnection.PreviewResourceImage = "LogOpeningFrame";
+                r.TConnection.PreviewResourceImage = "LogOpeningFrame";
+                r.FConnection.PreviewResourceImage = "LogOpeningFrame";
                 r.VConnection.PreviewResourceImage = "LogOpeningFrame";
                 r.LConnection.IsVisible = true;
                 r.FConnection.IsVisible = true;
@@ -662,8 +660,8 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
             r.Nogging.PreviewResourceImage = "BattenOpeningFrame";
             r.Nogging2.PreviewResourceImage = "BattenOpeningFrame";
             r.VerticalNogging.PreviewResourceImage = "BattenOpeningFrame";
-            r.LConnection.PreviewResourceImage = "BattenOpeningFrame"; ;
-            r.TConnection.PreviewResourceImage = "BattenOpeningFrame"; ;
+            r.LConnection.PreviewResourceImage = "BattenOpeningFrame";
+            r.TConnection.PreviewResourceImage = "BattenOpeningFrame";
             r.FConnection.PreviewResourceImage = "BattenOpeningFrame";
             r.VConnection.PreviewResourceImage = "BattenOpeningFrame";
             if (ft != FrameHostType.WallFrame)
@@ -703,8 +701,8 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
                 r.Nogging.DisplayName = "Batten";
                 // Replaces the BattenOpeningFrame previews set above for these three nodes.
                 // VConnection keeps BattenOpeningFrame.
-                r.LConnection.PreviewResourceImage = "BattenFreeEnd"; ;
-                r.TConnection.PreviewResourceImage = "BattenFreeEnd"; ;
+                r.LConnection.PreviewResourceImage = "BattenFreeEnd";
+                r.TConnection.PreviewResourceImage = "BattenFreeEnd";
                 r.FConnection.PreviewResourceImage = "BattenFreeEnd";
                 r.WallFraming.IsVisible = true;
                 r.LConnection.IsVisible = false;
@@ -1007,7 +1005,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms
                             {
                                 // These five tabs keep their names, and none of their parameters
                                 // are renamed.
-                                if (tab.TAG == "DetailsOnHorElements" || tab.TAG == "VerHoleElements" || tab.TAG == "DetailsOnStud" || tab.TAG == ("AdditionalDetails") || tab.TAG == ("HorAdditionalElements")) continue;
+                                if (tab.TAG == "DetailsOnHorElements" || tab.TAG == "VerHoleElements" || tab.TAG == "DetailsOnStud" || tab.TAG == "AdditionalDetails" || tab.TAG == "HorAdditionalElements") continue;
                                 foreach (IRuleParameterExtendedProvider rp in tab.RuleParamProvider)
                                 {
                                     // This continue also skips the nested opening pass below, so

@@ -431,7 +431,7 @@ namespace TorraBex.CncWood.UI.Configuration.MainExportConfiguration.Controllers
                 {
                     // BindCurrentConfig also runs inside RefreshControls, so a selection change
                     // binds the form twice.
-                    Window.BindCurrentConfig(GetCurentConfigVM()); ;
+                    Window.BindCurrentConfig(GetCurentConfigVM());
                     RefreshControls();
                 }
             }

@@ -19,7 +19,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
             GroupBoxDisplayName = (groupBoxNameMlCode.GetString(groupBoxNameDefault));
 
             BaseImagePath = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\CNC\\";
-            BaseImageName = "CNC_Nailing_Tab1"; ;
+            BaseImageName = "CNC_Nailing_Tab1";
             SetDefaultImages();
         }
 

@@ -12,7 +12,7 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Lay
             DisplayName = ("globalCaptionInnerSheating".GetString());
 
             BaseImagePath = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\SheathingLayout\\";
-            BaseImageName = "Sheathing_LayoutTree_Tab1"; ;
+            BaseImageName = "Sheathing_LayoutTree_Tab1";
             // Called only after BaseImagePath and BaseImageName are assigned, which is the order
             // every tab in this folder uses.
             SetDefaultImages();

@@ -13,8 +13,8 @@ namespace TorraBex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Lay
             TAG = "SheatingMarkTab";
             DisplayName = ("globalCaptionInnerSheating".GetString());
             BaseImagePath = "pack://application:,,,/TorraBex.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\SheathingLayout\\";
-            BaseImageName = "Sheathing_LayoutTree_Tab1"; ;
-            SetDefaultImages(); ;
+            BaseImageName = "Sheathing_LayoutTree_Tab1";
+            SetDefaultImages();
         }
 
         public void RefreshTabImages(SheathingConfigurationVM settings)
